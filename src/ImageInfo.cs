@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ImageInfo {
+    public int vertexIndex = 0;
+    public string atlasName;
+    public string spriteName;
+    public float width;
+    public float height;
+    public int count;
+    public float offSetY;
+    /// <summary>
+    /// Both corners default to Vector3.zero, so unset bounds have zero size.
+    /// </summary>
+    public Vector3 leftTopVertex = Vector3.zero;
+    public Vector3 rightBottomVertex = Vector3.zero;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using SuperScrollView;
+using LitJson;
+using LuaInterface;
+using UnityEngine.UI;
+using zalritor.Common;
+using SimpleFileBrowser;
+using SkySpace.ChartRadar;
+
+public class MyCardReceiver : MonoBehaviour
+{
+  void Start()
+  {
+    
+  }
+  //接收支付完成的回调的方法
+  public void PayCompleted(string result)
+  {
+    
+  }
+  //接收支付取消的回调的方法
+  public void PayCancel(string result)
+  {
+    
+  }
+}

@@ -1,0 +1,17 @@
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using com.ootii.Messages;
+
+namespace calnobex
+{
+    /// <summary>
+    /// Derives from ControllerCommand so the facade can run it through Execute.
+    /// </summary>
+    public class SocketCommand : ControllerCommand
+    {
+        public override void Execute(IMessage message)
+        {
+           
+        }
+    }
+}

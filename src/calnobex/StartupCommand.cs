@@ -1,0 +1,19 @@
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using com.ootii.Messages;
+using DG.Tweening;
+using calnobex;
+
+namespace calnobex
+{
+    /// <summary>
+    /// Derives from ControllerCommand, so it can be run on the startup event.
+    /// </summary>
+    public class StartUpCommand : ControllerCommand
+    {
+        public override void Execute(IMessage message)
+        {
+           
+        }
+    }
+}
