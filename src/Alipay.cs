@@ -4,19 +4,10 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Security.Cryptography;
 using System.Net.Security;
-using UnityEngine.Networking;
 
 using com.alipay.demo.trade.config;
 using com.alipay.demo.trade;
-using Com.Alipay.Service;
-using Com.Alipay.Model;
-using Com.Alipay;
-using Com.Alipay.Business;
-using Com.Alipay.Builder;
-using Com.Alipay.Business.Impl;
-using Com.Alipay.Model.Data;
 using Newtonsoft.Json;
-using RSA;
 
 public static class Alipay {
 	

@@ -6,11 +6,9 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using LuaInterface;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using UIExtend;
 using DG.Tweening;
-public enum UILuaEvent
+public enum UILuaEventType
 {
     YES,
     NO,
@@ -21,7 +19,7 @@ public enum UILuaEvent
     HOT_UPDATE,
 }
 
-public class CGResourceLoadCallback 
+public class CGResourceLoadCallbackInfo 
 {
     public LuaFunction luabundle;
     public object[] args;
@@ -154,7 +152,7 @@ public class CGResourceManager : MonoBehaviour
         instance.event_Check.gameObject.SetActive(true);
 
         instance.event_Check.eventTrigger.onDownEvent = null;
-        instance.event_Check.eventType = UILuaEvent.EMPTY;
+        instance.event_Check.eventType = UILuaEventType.EMPTY;
 
         LuaFunction func = callback;
 
@@ -162,7 +160,7 @@ public class CGResourceManager : MonoBehaviour
         {
             if (func != null)
             {
-                if (instance.event_Check.eventType != UILuaEvent.EMPTY)
+                if (instance.event_Check.eventType != UILuaEventType.EMPTY)
                 {
                     func.Call(instance.event_Check.eventType);
                     func.Dispose();
@@ -227,7 +225,7 @@ public class CGResourceManager : MonoBehaviour
             {
                 GameObject obj = new GameObject("CGResourceManager");
                 m_Instance = obj.AddComponent<CGResourceManager>();
-                CGMoby.DontDestroyOnLoad(obj);
+                DontDestroyOnLoad(obj);
             }
             LoadAllAssets();
         }
@@ -377,7 +375,7 @@ public class CGResourceManager : MonoBehaviour
             }
             else
             {
-                CGResourceLoadCallback callback = _handler.handler as CGResourceLoadCallback;
+                CGResourceLoadCallbackInfo callback = _handler.handler as CGResourceLoadCallbackInfo;
                 if (callback != null)
                 {
                     if (callback.luabundle == null)

@@ -7,4 +7,5 @@ using UnityEngine;
 /// </summary>
 [Il2CppDummyDll.TokenAttribute(Token = "0x2000059")]
 public abstract class CompressBase : IDisposable {
+    public abstract void Dispose();
 }

@@ -5,5 +5,5 @@ using UnityEngine;
 /// Coroutines started on this host stop when its GameObject is deactivated or destroyed.
 /// </summary>
 [Il2CppDummyDll.TokenAttribute(Token = "0x2000051")]
-public class Coroutines : MonoBehaviour {
+public partial class Coroutines : MonoBehaviour {
 }

@@ -196,6 +196,17 @@ public partial class Coroutines : MonoBehaviour {
         internal byte delay;
         internal int index;
 
+        public CoroutineInfo(IEnumerator enumerator, CoroutineNotify notifyHandler, object sender, float timeout)
+        {
+            this.enumeratorStack = new Stack<IEnumerator>();
+            this.enumeratorStack.Push(enumerator);
+            this.currentEnumerator = enumerator;
+            this.notifyHandler = notifyHandler;
+            this.sender = sender;
+            this.timeout = timeout;
+            this.startTime = Time.realtimeSinceStartup;
+        }
+
         /// <summary>
         /// 当前已执行时间
         /// </summary>

@@ -2875,10 +2875,71 @@ public class DelegateFactory
 
     public static void Init()
     {
+        factory = new DelegateFactory();
+        dict = new Dictionary<Type, DelegateCreate>();
+        Register();
     }
 
     public static void Register()
     {
+        dict.Add(typeof(Action), factory.System_Action);
+        dict.Add(typeof(UnityEngine.Events.UnityAction), factory.UnityEngine_Events_UnityAction);
+        dict.Add(typeof(Predicate<int>), factory.System_Predicate_int);
+        dict.Add(typeof(Action<int>), factory.System_Action_int);
+        dict.Add(typeof(Comparison<int>), factory.System_Comparison_int);
+        dict.Add(typeof(Func<int, int>), factory.System_Func_int_int);
+        dict.Add(typeof(TweenCallback), factory.DG_Tweening_TweenCallback);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<float>), factory.DG_Tweening_Core_DOGetter_float);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<float>), factory.DG_Tweening_Core_DOSetter_float);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<double>), factory.DG_Tweening_Core_DOGetter_double);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<double>), factory.DG_Tweening_Core_DOSetter_double);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<int>), factory.DG_Tweening_Core_DOGetter_int);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<int>), factory.DG_Tweening_Core_DOSetter_int);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<uint>), factory.DG_Tweening_Core_DOGetter_uint);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<uint>), factory.DG_Tweening_Core_DOSetter_uint);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<long>), factory.DG_Tweening_Core_DOGetter_long);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<long>), factory.DG_Tweening_Core_DOSetter_long);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<ulong>), factory.DG_Tweening_Core_DOGetter_ulong);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<ulong>), factory.DG_Tweening_Core_DOSetter_ulong);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<string>), factory.DG_Tweening_Core_DOGetter_string);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<string>), factory.DG_Tweening_Core_DOSetter_string);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector2>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector2>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector3>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector3>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Vector4>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Vector4);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Vector4>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Vector4);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Color>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Color);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Color>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Color);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.Rect>), factory.DG_Tweening_Core_DOGetter_UnityEngine_Rect);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.Rect>), factory.DG_Tweening_Core_DOSetter_UnityEngine_Rect);
+        dict.Add(typeof(DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>), factory.DG_Tweening_Core_DOGetter_UnityEngine_RectOffset);
+        dict.Add(typeof(DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>), factory.DG_Tweening_Core_DOSetter_UnityEngine_RectOffset);
+        dict.Add(typeof(UnityEngine.Camera.CameraCallback), factory.UnityEngine_Camera_CameraCallback);
+        dict.Add(typeof(UnityEngine.Application.AdvertisingIdentifierCallback), factory.UnityEngine_Application_AdvertisingIdentifierCallback);
+        dict.Add(typeof(UnityEngine.Application.LowMemoryCallback), factory.UnityEngine_Application_LowMemoryCallback);
+        dict.Add(typeof(UnityEngine.Application.LogCallback), factory.UnityEngine_Application_LogCallback);
+        dict.Add(typeof(Action<bool>), factory.System_Action_bool);
+        dict.Add(typeof(Func<bool>), factory.System_Func_bool);
+        dict.Add(typeof(UnityEngine.AudioClip.PCMReaderCallback), factory.UnityEngine_AudioClip_PCMReaderCallback);
+        dict.Add(typeof(UnityEngine.AudioClip.PCMSetPositionCallback), factory.UnityEngine_AudioClip_PCMSetPositionCallback);
+        dict.Add(typeof(Action<UnityEngine.AsyncOperation>), factory.System_Action_UnityEngine_AsyncOperation);
+        dict.Add(typeof(UnityEngine.Font.FontTextureRebuildCallback), factory.UnityEngine_Font_FontTextureRebuildCallback);
+        dict.Add(typeof(Action<UnityEngine.Font>), factory.System_Action_UnityEngine_Font);
+        dict.Add(typeof(UnityEngine.RectTransform.ReapplyDrivenProperties), factory.UnityEngine_RectTransform_ReapplyDrivenProperties);
+        dict.Add(typeof(Action<NotiData>), factory.System_Action_NotiData);
+        dict.Add(typeof(Action<UnityEngine.Object[]>), factory.System_Action_UnityEngine_Objects);
+        dict.Add(typeof(CGResourceLoadCallback), factory.CGResourceLoadCallback);
+        dict.Add(typeof(UIScrollContent.OnInitialize), factory.UIScrollContent_OnInitialize);
+        dict.Add(typeof(UIScrollContent.OnItemChange), factory.UIScrollContent_OnItemChange);
+        dict.Add(typeof(UIScrollContent.OnRootChange), factory.UIScrollContent_OnRootChange);
+        dict.Add(typeof(UnityEngine.Events.UnityAction<UnityEngine.Vector2>), factory.UnityEngine_Events_UnityAction_UnityEngine_Vector2);
+        dict.Add(typeof(Action<UILuaEvent>), factory.System_Action_UILuaEvent);
+        dict.Add(typeof(UnityEngine.UI.InputField.OnValidateInput), factory.UnityEngine_UI_InputField_OnValidateInput);
+        dict.Add(typeof(UnityEngine.Canvas.WillRenderCanvases), factory.UnityEngine_Canvas_WillRenderCanvases);
+        dict.Add(typeof(ElroriaAtlasMaker.AtlasCallback), factory.ElroriaAtlasMaker_AtlasCallback);
     }
 
     /// <summary>
@@ -2886,7 +2947,7 @@ public class DelegateFactory
     /// </summary>
     public static Delegate CreateDelegate(Type t, [Optional]LuaFunction func)
     {
-        return null;
+        return CreateDelegate(t, func, null);
     }
 
     /// <summary>
@@ -2894,7 +2955,24 @@ public class DelegateFactory
     /// </summary>
     public static Delegate CreateDelegate(Type t, LuaFunction func, LuaTable self)
     {
-        return null;
+        DelegateCreate create;
+
+        if (dict == null)
+        {
+            Init();
+        }
+
+        if (func == null)
+        {
+            return null;
+        }
+
+        if (!dict.TryGetValue(t, out create))
+        {
+            throw new LuaException("Delegate " + t.FullName + " is not registered in DelegateFactory");
+        }
+
+        return create(func, self, self != null);
     }
 
     /// <summary>
@@ -2902,7 +2980,17 @@ public class DelegateFactory
     /// </summary>
     public static Delegate RemoveDelegate(Delegate obj, LuaFunction func)
     {
-        return null;
+        foreach (Delegate d in obj.GetInvocationList())
+        {
+            LuaDelegate target = d.Target as LuaDelegate;
+
+            if (target != null && target.func.Equals(func))
+            {
+                obj = Delegate.Remove(obj, d);
+            }
+        }
+
+        return obj;
     }
 
     /// <summary>
@@ -2910,7 +2998,7 @@ public class DelegateFactory
     /// </summary>
     public static Delegate RemoveDelegate(Delegate obj, Delegate dg)
     {
-        return null;
+        return Delegate.Remove(obj, dg);
     }
 
     /// <summary>
@@ -2932,813 +3020,929 @@ public class DelegateFactory
     /// </summary>
     public Action System_Action(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_Event target = new System_Action_Event { func = func, self = self };
+        return flag ? new Action(target.CallWithSelf) : new Action(target.Call);
     }
 
     private bool Check_System_Action(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action;
     }
 
     private void Push_System_Action(IntPtr L, Action o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Events.UnityAction UnityEngine_Events_UnityAction(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Events_UnityAction_Event target = new UnityEngine_Events_UnityAction_Event { func = func, self = self };
+        return flag ? new UnityEngine.Events.UnityAction(target.CallWithSelf) : new UnityEngine.Events.UnityAction(target.Call);
     }
 
     private bool Check_UnityEngine_Events_UnityAction(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Events.UnityAction;
     }
 
     private void Push_UnityEngine_Events_UnityAction(IntPtr L, UnityEngine.Events.UnityAction o)
     {
+        ToLua.Push(L, o);
     }
 
     public Predicate<int> System_Predicate_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Predicate_int_Event target = new System_Predicate_int_Event { func = func, self = self };
+        return flag ? new Predicate<int>(target.CallWithSelf) : new Predicate<int>(target.Call);
     }
 
     private bool Check_System_Predicate_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Predicate<int>;
     }
 
     private void Push_System_Predicate_int(IntPtr L, Predicate<int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<int> System_Action_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_int_Event target = new System_Action_int_Event { func = func, self = self };
+        return flag ? new Action<int>(target.CallWithSelf) : new Action<int>(target.Call);
     }
 
     private bool Check_System_Action_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<int>;
     }
 
     private void Push_System_Action_int(IntPtr L, Action<int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Comparison<int> System_Comparison_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Comparison_int_Event target = new System_Comparison_int_Event { func = func, self = self };
+        return flag ? new Comparison<int>(target.CallWithSelf) : new Comparison<int>(target.Call);
     }
 
     private bool Check_System_Comparison_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Comparison<int>;
     }
 
     private void Push_System_Comparison_int(IntPtr L, Comparison<int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Func<int, int> System_Func_int_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Func_int_int_Event target = new System_Func_int_int_Event { func = func, self = self };
+        return flag ? new Func<int, int>(target.CallWithSelf) : new Func<int, int>(target.Call);
     }
 
     private bool Check_System_Func_int_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Func<int, int>;
     }
 
     private void Push_System_Func_int_int(IntPtr L, Func<int, int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public TweenCallback DG_Tweening_TweenCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_TweenCallback_Event target = new DG_Tweening_TweenCallback_Event { func = func, self = self };
+        return flag ? new TweenCallback(target.CallWithSelf) : new TweenCallback(target.Call);
     }
 
     private bool Check_DG_Tweening_TweenCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is TweenCallback;
     }
 
     private void Push_DG_Tweening_TweenCallback(IntPtr L, TweenCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<float> DG_Tweening_Core_DOGetter_float(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_float_Event target = new DG_Tweening_Core_DOGetter_float_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<float>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<float>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_float(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<float>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_float(IntPtr L, DG.Tweening.Core.DOGetter<float> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<float> DG_Tweening_Core_DOSetter_float(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_float_Event target = new DG_Tweening_Core_DOSetter_float_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<float>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<float>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_float(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<float>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_float(IntPtr L, DG.Tweening.Core.DOSetter<float> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<double> DG_Tweening_Core_DOGetter_double(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_double_Event target = new DG_Tweening_Core_DOGetter_double_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<double>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<double>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_double(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<double>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_double(IntPtr L, DG.Tweening.Core.DOGetter<double> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<double> DG_Tweening_Core_DOSetter_double(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_double_Event target = new DG_Tweening_Core_DOSetter_double_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<double>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<double>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_double(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<double>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_double(IntPtr L, DG.Tweening.Core.DOSetter<double> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<int> DG_Tweening_Core_DOGetter_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_int_Event target = new DG_Tweening_Core_DOGetter_int_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<int>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<int>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<int>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_int(IntPtr L, DG.Tweening.Core.DOGetter<int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<int> DG_Tweening_Core_DOSetter_int(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_int_Event target = new DG_Tweening_Core_DOSetter_int_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<int>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<int>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_int(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<int>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_int(IntPtr L, DG.Tweening.Core.DOSetter<int> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<uint> DG_Tweening_Core_DOGetter_uint(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_uint_Event target = new DG_Tweening_Core_DOGetter_uint_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<uint>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<uint>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_uint(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<uint>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_uint(IntPtr L, DG.Tweening.Core.DOGetter<uint> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<uint> DG_Tweening_Core_DOSetter_uint(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_uint_Event target = new DG_Tweening_Core_DOSetter_uint_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<uint>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<uint>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_uint(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<uint>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_uint(IntPtr L, DG.Tweening.Core.DOSetter<uint> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<long> DG_Tweening_Core_DOGetter_long(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_long_Event target = new DG_Tweening_Core_DOGetter_long_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<long>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<long>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_long(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<long>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_long(IntPtr L, DG.Tweening.Core.DOGetter<long> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<long> DG_Tweening_Core_DOSetter_long(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_long_Event target = new DG_Tweening_Core_DOSetter_long_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<long>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<long>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_long(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<long>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_long(IntPtr L, DG.Tweening.Core.DOSetter<long> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<ulong> DG_Tweening_Core_DOGetter_ulong(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_ulong_Event target = new DG_Tweening_Core_DOGetter_ulong_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<ulong>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<ulong>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_ulong(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<ulong>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_ulong(IntPtr L, DG.Tweening.Core.DOGetter<ulong> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<ulong> DG_Tweening_Core_DOSetter_ulong(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_ulong_Event target = new DG_Tweening_Core_DOSetter_ulong_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<ulong>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<ulong>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_ulong(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<ulong>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_ulong(IntPtr L, DG.Tweening.Core.DOSetter<ulong> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<string> DG_Tweening_Core_DOGetter_string(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_string_Event target = new DG_Tweening_Core_DOGetter_string_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<string>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<string>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_string(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<string>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_string(IntPtr L, DG.Tweening.Core.DOGetter<string> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<string> DG_Tweening_Core_DOSetter_string(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_string_Event target = new DG_Tweening_Core_DOSetter_string_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<string>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<string>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_string(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<string>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_string(IntPtr L, DG.Tweening.Core.DOSetter<string> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Vector2> DG_Tweening_Core_DOGetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Vector2>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Vector2>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector2(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Vector2>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector2(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector2> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Vector2> DG_Tweening_Core_DOSetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Vector2>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Vector2>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector2(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Vector2>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector2(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector2> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Vector3> DG_Tweening_Core_DOGetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Vector3>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Vector3>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector3(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Vector3>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector3(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector3> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Vector3> DG_Tweening_Core_DOSetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Vector3>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Vector3>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector3(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Vector3>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector3(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector3> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Vector4> DG_Tweening_Core_DOGetter_UnityEngine_Vector4(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Vector4_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Vector4>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Vector4>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Vector4(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Vector4>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Vector4(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Vector4> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Vector4> DG_Tweening_Core_DOSetter_UnityEngine_Vector4(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Vector4_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Vector4>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Vector4>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Vector4(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Vector4>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Vector4(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Vector4> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Color> DG_Tweening_Core_DOGetter_UnityEngine_Color(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Color_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Color_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Color>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Color>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Color(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Color>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Color(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Color> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Color> DG_Tweening_Core_DOSetter_UnityEngine_Color(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Color_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Color_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Color>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Color>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Color(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Color>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Color(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Color> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.Rect> DG_Tweening_Core_DOGetter_UnityEngine_Rect(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_Rect_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.Rect>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.Rect>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_Rect(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.Rect>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_Rect(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.Rect> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.Rect> DG_Tweening_Core_DOSetter_UnityEngine_Rect(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_Rect_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.Rect>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.Rect>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_Rect(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.Rect>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_Rect(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.Rect> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event target = new DG_Tweening_Core_DOGetter_UnityEngine_RectOffset_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>(target.CallWithSelf) : new DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>;
     }
 
     private void Push_DG_Tweening_Core_DOGetter_UnityEngine_RectOffset(IntPtr L, DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> o)
     {
+        ToLua.Push(L, o);
     }
 
     public DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event target = new DG_Tweening_Core_DOSetter_UnityEngine_RectOffset_Event { func = func, self = self };
+        return flag ? new DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>(target.CallWithSelf) : new DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>(target.Call);
     }
 
     private bool Check_DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>;
     }
 
     private void Push_DG_Tweening_Core_DOSetter_UnityEngine_RectOffset(IntPtr L, DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Camera.CameraCallback UnityEngine_Camera_CameraCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Camera_CameraCallback_Event target = new UnityEngine_Camera_CameraCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.Camera.CameraCallback(target.CallWithSelf) : new UnityEngine.Camera.CameraCallback(target.Call);
     }
 
     private bool Check_UnityEngine_Camera_CameraCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Camera.CameraCallback;
     }
 
     private void Push_UnityEngine_Camera_CameraCallback(IntPtr L, UnityEngine.Camera.CameraCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Application.AdvertisingIdentifierCallback UnityEngine_Application_AdvertisingIdentifierCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Application_AdvertisingIdentifierCallback_Event target = new UnityEngine_Application_AdvertisingIdentifierCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.Application.AdvertisingIdentifierCallback(target.CallWithSelf) : new UnityEngine.Application.AdvertisingIdentifierCallback(target.Call);
     }
 
     private bool Check_UnityEngine_Application_AdvertisingIdentifierCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Application.AdvertisingIdentifierCallback;
     }
 
     private void Push_UnityEngine_Application_AdvertisingIdentifierCallback(IntPtr L, UnityEngine.Application.AdvertisingIdentifierCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Application.LowMemoryCallback UnityEngine_Application_LowMemoryCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Application_LowMemoryCallback_Event target = new UnityEngine_Application_LowMemoryCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.Application.LowMemoryCallback(target.CallWithSelf) : new UnityEngine.Application.LowMemoryCallback(target.Call);
     }
 
     private bool Check_UnityEngine_Application_LowMemoryCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Application.LowMemoryCallback;
     }
 
     private void Push_UnityEngine_Application_LowMemoryCallback(IntPtr L, UnityEngine.Application.LowMemoryCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Application.LogCallback UnityEngine_Application_LogCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Application_LogCallback_Event target = new UnityEngine_Application_LogCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.Application.LogCallback(target.CallWithSelf) : new UnityEngine.Application.LogCallback(target.Call);
     }
 
     private bool Check_UnityEngine_Application_LogCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Application.LogCallback;
     }
 
     private void Push_UnityEngine_Application_LogCallback(IntPtr L, UnityEngine.Application.LogCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<bool> System_Action_bool(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_bool_Event target = new System_Action_bool_Event { func = func, self = self };
+        return flag ? new Action<bool>(target.CallWithSelf) : new Action<bool>(target.Call);
     }
 
     private bool Check_System_Action_bool(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<bool>;
     }
 
     private void Push_System_Action_bool(IntPtr L, Action<bool> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Func<bool> System_Func_bool(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Func_bool_Event target = new System_Func_bool_Event { func = func, self = self };
+        return flag ? new Func<bool>(target.CallWithSelf) : new Func<bool>(target.Call);
     }
 
     private bool Check_System_Func_bool(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Func<bool>;
     }
 
     private void Push_System_Func_bool(IntPtr L, Func<bool> o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.AudioClip.PCMReaderCallback UnityEngine_AudioClip_PCMReaderCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_AudioClip_PCMReaderCallback_Event target = new UnityEngine_AudioClip_PCMReaderCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.AudioClip.PCMReaderCallback(target.CallWithSelf) : new UnityEngine.AudioClip.PCMReaderCallback(target.Call);
     }
 
     private bool Check_UnityEngine_AudioClip_PCMReaderCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.AudioClip.PCMReaderCallback;
     }
 
     private void Push_UnityEngine_AudioClip_PCMReaderCallback(IntPtr L, UnityEngine.AudioClip.PCMReaderCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.AudioClip.PCMSetPositionCallback UnityEngine_AudioClip_PCMSetPositionCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_AudioClip_PCMSetPositionCallback_Event target = new UnityEngine_AudioClip_PCMSetPositionCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.AudioClip.PCMSetPositionCallback(target.CallWithSelf) : new UnityEngine.AudioClip.PCMSetPositionCallback(target.Call);
     }
 
     private bool Check_UnityEngine_AudioClip_PCMSetPositionCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.AudioClip.PCMSetPositionCallback;
     }
 
     private void Push_UnityEngine_AudioClip_PCMSetPositionCallback(IntPtr L, UnityEngine.AudioClip.PCMSetPositionCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<UnityEngine.AsyncOperation> System_Action_UnityEngine_AsyncOperation(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_UnityEngine_AsyncOperation_Event target = new System_Action_UnityEngine_AsyncOperation_Event { func = func, self = self };
+        return flag ? new Action<UnityEngine.AsyncOperation>(target.CallWithSelf) : new Action<UnityEngine.AsyncOperation>(target.Call);
     }
 
     private bool Check_System_Action_UnityEngine_AsyncOperation(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<UnityEngine.AsyncOperation>;
     }
 
     private void Push_System_Action_UnityEngine_AsyncOperation(IntPtr L, Action<UnityEngine.AsyncOperation> o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Font.FontTextureRebuildCallback UnityEngine_Font_FontTextureRebuildCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Font_FontTextureRebuildCallback_Event target = new UnityEngine_Font_FontTextureRebuildCallback_Event { func = func, self = self };
+        return flag ? new UnityEngine.Font.FontTextureRebuildCallback(target.CallWithSelf) : new UnityEngine.Font.FontTextureRebuildCallback(target.Call);
     }
 
     private bool Check_UnityEngine_Font_FontTextureRebuildCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Font.FontTextureRebuildCallback;
     }
 
     private void Push_UnityEngine_Font_FontTextureRebuildCallback(IntPtr L, UnityEngine.Font.FontTextureRebuildCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<UnityEngine.Font> System_Action_UnityEngine_Font(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_UnityEngine_Font_Event target = new System_Action_UnityEngine_Font_Event { func = func, self = self };
+        return flag ? new Action<UnityEngine.Font>(target.CallWithSelf) : new Action<UnityEngine.Font>(target.Call);
     }
 
     private bool Check_System_Action_UnityEngine_Font(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<UnityEngine.Font>;
     }
 
     private void Push_System_Action_UnityEngine_Font(IntPtr L, Action<UnityEngine.Font> o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.RectTransform.ReapplyDrivenProperties UnityEngine_RectTransform_ReapplyDrivenProperties(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_RectTransform_ReapplyDrivenProperties_Event target = new UnityEngine_RectTransform_ReapplyDrivenProperties_Event { func = func, self = self };
+        return flag ? new UnityEngine.RectTransform.ReapplyDrivenProperties(target.CallWithSelf) : new UnityEngine.RectTransform.ReapplyDrivenProperties(target.Call);
     }
 
     private bool Check_UnityEngine_RectTransform_ReapplyDrivenProperties(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.RectTransform.ReapplyDrivenProperties;
     }
 
     private void Push_UnityEngine_RectTransform_ReapplyDrivenProperties(IntPtr L, UnityEngine.RectTransform.ReapplyDrivenProperties o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<NotiData> System_Action_NotiData(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_NotiData_Event target = new System_Action_NotiData_Event { func = func, self = self };
+        return flag ? new Action<NotiData>(target.CallWithSelf) : new Action<NotiData>(target.Call);
     }
 
     private bool Check_System_Action_NotiData(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<NotiData>;
     }
 
     private void Push_System_Action_NotiData(IntPtr L, Action<NotiData> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<UnityEngine.Object[]> System_Action_UnityEngine_Objects(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_UnityEngine_Objects_Event target = new System_Action_UnityEngine_Objects_Event { func = func, self = self };
+        return flag ? new Action<UnityEngine.Object[]>(target.CallWithSelf) : new Action<UnityEngine.Object[]>(target.Call);
     }
 
     private bool Check_System_Action_UnityEngine_Objects(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<UnityEngine.Object[]>;
     }
 
     private void Push_System_Action_UnityEngine_Objects(IntPtr L, Action<UnityEngine.Object[]> o)
     {
+        ToLua.Push(L, o);
     }
 
     public CGResourceLoadCallback CGResourceLoadCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        CGResourceLoadCallback_Event target = new CGResourceLoadCallback_Event { func = func, self = self };
+        return flag ? new CGResourceLoadCallback(target.CallWithSelf) : new CGResourceLoadCallback(target.Call);
     }
 
     private bool Check_CGResourceLoadCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is CGResourceLoadCallback;
     }
 
     private void Push_CGResourceLoadCallback(IntPtr L, CGResourceLoadCallback o)
     {
+        ToLua.Push(L, o);
     }
 
     public UIScrollContent.OnInitialize UIScrollContent_OnInitialize(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UIScrollContent_OnInitialize_Event target = new UIScrollContent_OnInitialize_Event { func = func, self = self };
+        return flag ? new UIScrollContent.OnInitialize(target.CallWithSelf) : new UIScrollContent.OnInitialize(target.Call);
     }
 
     private bool Check_UIScrollContent_OnInitialize(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UIScrollContent.OnInitialize;
     }
 
     private void Push_UIScrollContent_OnInitialize(IntPtr L, UIScrollContent.OnInitialize o)
     {
+        ToLua.Push(L, o);
     }
 
     public UIScrollContent.OnItemChange UIScrollContent_OnItemChange(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UIScrollContent_OnItemChange_Event target = new UIScrollContent_OnItemChange_Event { func = func, self = self };
+        return flag ? new UIScrollContent.OnItemChange(target.CallWithSelf) : new UIScrollContent.OnItemChange(target.Call);
     }
 
     private bool Check_UIScrollContent_OnItemChange(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UIScrollContent.OnItemChange;
     }
 
     private void Push_UIScrollContent_OnItemChange(IntPtr L, UIScrollContent.OnItemChange o)
     {
+        ToLua.Push(L, o);
     }
 
     public UIScrollContent.OnRootChange UIScrollContent_OnRootChange(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UIScrollContent_OnRootChange_Event target = new UIScrollContent_OnRootChange_Event { func = func, self = self };
+        return flag ? new UIScrollContent.OnRootChange(target.CallWithSelf) : new UIScrollContent.OnRootChange(target.Call);
     }
 
     private bool Check_UIScrollContent_OnRootChange(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UIScrollContent.OnRootChange;
     }
 
     private void Push_UIScrollContent_OnRootChange(IntPtr L, UIScrollContent.OnRootChange o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Events.UnityAction<UnityEngine.Vector2> UnityEngine_Events_UnityAction_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event target = new UnityEngine_Events_UnityAction_UnityEngine_Vector2_Event { func = func, self = self };
+        return flag ? new UnityEngine.Events.UnityAction<UnityEngine.Vector2>(target.CallWithSelf) : new UnityEngine.Events.UnityAction<UnityEngine.Vector2>(target.Call);
     }
 
     private bool Check_UnityEngine_Events_UnityAction_UnityEngine_Vector2(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Events.UnityAction<UnityEngine.Vector2>;
     }
 
     private void Push_UnityEngine_Events_UnityAction_UnityEngine_Vector2(IntPtr L, UnityEngine.Events.UnityAction<UnityEngine.Vector2> o)
     {
+        ToLua.Push(L, o);
     }
 
     public Action<UILuaEvent> System_Action_UILuaEvent(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        System_Action_UILuaEvent_Event target = new System_Action_UILuaEvent_Event { func = func, self = self };
+        return flag ? new Action<UILuaEvent>(target.CallWithSelf) : new Action<UILuaEvent>(target.Call);
     }
 
     private bool Check_System_Action_UILuaEvent(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is Action<UILuaEvent>;
     }
 
     private void Push_System_Action_UILuaEvent(IntPtr L, Action<UILuaEvent> o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.UI.InputField.OnValidateInput UnityEngine_UI_InputField_OnValidateInput(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_UI_InputField_OnValidateInput_Event target = new UnityEngine_UI_InputField_OnValidateInput_Event { func = func, self = self };
+        return flag ? new UnityEngine.UI.InputField.OnValidateInput(target.CallWithSelf) : new UnityEngine.UI.InputField.OnValidateInput(target.Call);
     }
 
     private bool Check_UnityEngine_UI_InputField_OnValidateInput(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.UI.InputField.OnValidateInput;
     }
 
     private void Push_UnityEngine_UI_InputField_OnValidateInput(IntPtr L, UnityEngine.UI.InputField.OnValidateInput o)
     {
+        ToLua.Push(L, o);
     }
 
     public UnityEngine.Canvas.WillRenderCanvases UnityEngine_Canvas_WillRenderCanvases(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        UnityEngine_Canvas_WillRenderCanvases_Event target = new UnityEngine_Canvas_WillRenderCanvases_Event { func = func, self = self };
+        return flag ? new UnityEngine.Canvas.WillRenderCanvases(target.CallWithSelf) : new UnityEngine.Canvas.WillRenderCanvases(target.Call);
     }
 
     private bool Check_UnityEngine_Canvas_WillRenderCanvases(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is UnityEngine.Canvas.WillRenderCanvases;
     }
 
     private void Push_UnityEngine_Canvas_WillRenderCanvases(IntPtr L, UnityEngine.Canvas.WillRenderCanvases o)
     {
+        ToLua.Push(L, o);
     }
 
     public ElroriaAtlasMaker.AtlasCallback ElroriaAtlasMaker_AtlasCallback(LuaFunction func, LuaTable self, bool flag)
     {
-        return null;
+        ElroriaAtlasMaker_AtlasCallback_Event target = new ElroriaAtlasMaker_AtlasCallback_Event { func = func, self = self };
+        return flag ? new ElroriaAtlasMaker.AtlasCallback(target.CallWithSelf) : new ElroriaAtlasMaker.AtlasCallback(target.Call);
     }
 
     private bool Check_ElroriaAtlasMaker_AtlasCallback(IntPtr L, int pos)
     {
-        return default;
+        return LuaDLL.lua_isfunction(L, pos) || ToLua.ToObject(L, pos) is ElroriaAtlasMaker.AtlasCallback;
     }
 
     private void Push_ElroriaAtlasMaker_AtlasCallback(IntPtr L, ElroriaAtlasMaker.AtlasCallback o)
     {
+        ToLua.Push(L, o);
     }
 }

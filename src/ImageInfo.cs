@@ -1,6 +1,10 @@
 using UnityEngine;
 
 public class ImageInfo {
+    public int id;
+    public int size;
+    public int startIndex;
+    public int endIndex;
     public int vertexIndex = 0;
     public string atlasName;
     public string spriteName;

@@ -5,14 +5,11 @@ using System.Security;
 using System.Security.Cryptography;
 
 using System.Net.Security;
-using UnityEngine.Networking;
-using Com.Alipay;
 using Newtonsoft.Json;
  
 using LuaInterface;
 
 
-using RSA;
 
 
 

@@ -1,11 +1,7 @@
 using UnityEngine;
-using SuperScrollView;
 using LitJson;
 using LuaInterface;
 using UnityEngine.UI;
-using zalritor.Common;
-using SimpleFileBrowser;
-using SkySpace.ChartRadar;
 
 public class MyCardReceiver : MonoBehaviour
 {

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 using LuaInterface;
-using B83.Win32;
 using B83.Image.BMP;
-using Unity.Collections.LowLevel.Unsafe;
 
 
 public class TextureManager
@@ -52,7 +49,7 @@ public class TextureManager
 
 		public Texture2D GetTexture(ETextureUseType useType)
 		{
-			if (useType == ETextureUseType.Battle || useType == ETextureUseType.UI)
+			if (useType == ETextureUseType.Fight || useType == ETextureUseType.UI)
 			{
 				verTime = Time.realtimeSinceStartup;
 			}
@@ -67,7 +64,7 @@ public class TextureManager
 
 		public void SetTexture(ETextureUseType useType, RawImage refImage)
 		{
-			if (useType == ETextureUseType.Battle || useType == ETextureUseType.UI)
+			if (useType == ETextureUseType.Fight || useType == ETextureUseType.UI)
 				verTime = Time.realtimeSinceStartup;
 			else
 				verTime = 0;

@@ -7,4 +7,5 @@ public class ThreadEvent {
     /// This is null until assigned, so readers must check it before iterating.
     /// </summary>
     public List<object> evParams;
+    public byte[] evData;
 }

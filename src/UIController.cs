@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using LuaInterface;
+using LuaFramework;
 using DG.Tweening;
 using UnityEngine.Profiling;
 using System;

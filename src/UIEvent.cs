@@ -1,3 +1,5 @@
+using System;
+using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -9,6 +11,14 @@ public class UIEvent : UILuaEvent,
     IPointerClickHandler, IPointerDownHandler, IPointerEnterHandler, IPointerExitHandler,
     IPointerUpHandler, IScrollHandler, ISelectHandler, ISubmitHandler, IUpdateSelectedHandler
 {
+    public class Trigger
+    {
+        public Action<GameObject> onDownEvent;
+    }
+
+    public readonly Trigger eventTrigger = new Trigger();
+    public UILuaEventType eventType;
+
     public void OnCancel(BaseEventData eventData)
     {
     }

@@ -5,7 +5,7 @@ public class UIEventDragWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UIEventDrag), typeof(UIEventTriggerArgs<object>));
+		L.BeginClass(typeof(UIEventDrag), typeof(UILuaEvent));
 		L.RegFunction("OnBeginDrag", new LuaCSFunction(UIEventDragWrap.OnBeginDrag));
 		L.RegFunction("OnDrag", new LuaCSFunction(UIEventDragWrap.OnDrag));
 		L.RegFunction("OnEndDrag", new LuaCSFunction(UIEventDragWrap.OnEndDrag));

@@ -5,7 +5,7 @@ public class UIEventWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UIEvent), typeof(UIEventTriggerArgs<object>));
+		L.BeginClass(typeof(UIEvent), typeof(UILuaEvent));
 		L.RegFunction("OnCancel", new LuaCSFunction(UIEventWrap.OnCancel));
 		L.RegFunction("OnDeselect", new LuaCSFunction(UIEventWrap.OnDeselect));
 		L.RegFunction("OnDrop", new LuaCSFunction(UIEventWrap.OnDrop));
@@ -186,7 +186,7 @@ public class UIEventWrap
 		UnityEngine.EventSystems.BaseEventData baseEventData;
 		LuaScriptMgr.CheckType<UnityEngine.EventSystems.BaseEventData>(L, 2, out baseEventData);
 		UIEvent uievent = (UIEvent)LuaScriptMgr.GetLuaObject(L, 1);
-		uievent.OnEndEdit(baseEventData);
+		uievent.OnEndEdit();
 		return 0;
 	}
 

@@ -5,7 +5,7 @@ public class UIFocusEffectWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UIFocusEffect), typeof(UIEffect));
+		L.BeginClass(typeof(UIFocusEffect), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("Play", new LuaCSFunction(UIFocusEffectWrap.Play));
 		L.RegFunction("Reset", new LuaCSFunction(UIFocusEffectWrap.Reset));
 		L.RegFunction("__eq", new LuaCSFunction(UIFocusEffectWrap.op_Equality));
@@ -16,9 +16,9 @@ public class UIFocusEffectWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Play(IntPtr L)
 	{
-		LuaScriptMgr.CheckArgsCount(L, 1);
+		LuaScriptMgr.CheckArgsCount(L, 3);
 		UIFocusEffect uifocusEffect = (UIFocusEffect)LuaScriptMgr.GetLuaObject(L, 1);
-		uifocusEffect.Play();
+		uifocusEffect.Play(LuaScriptMgr.GetVector3(L, 2), LuaScriptMgr.GetFloat(L, 3));
 		return 0;
 	}
 

@@ -2,7 +2,6 @@ using Facebook.Unity;
 using LuaInterface;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
 [RequireComponent(typeof(Image))]

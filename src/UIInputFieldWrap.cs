@@ -5,7 +5,7 @@ public class UIInputFieldWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UIInputField), typeof(UIEventTriggerArgs<UnityEngine.UI.Image>));
+		L.BeginClass(typeof(UIInputField), typeof(UnityEngine.UI.InputField));
 		L.RegFunction("ClearListener", new LuaCSFunction(UIInputFieldWrap.ClearListener));
 		L.RegFunction("AddListener", new LuaCSFunction(UIInputFieldWrap.AddListener));
 		L.RegFunction("__eq", new LuaCSFunction(UIInputFieldWrap.op_Equality));
@@ -27,9 +27,9 @@ public class UIInputFieldWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AddListener(IntPtr L)
 	{
-		LuaScriptMgr.CheckArgsCount(L, 1);
+		LuaScriptMgr.CheckArgsCount(L, 2);
 		UIInputField uiinputField = (UIInputField)LuaScriptMgr.GetLuaObject(L, 1);
-		uiinputField.AddListener();
+		uiinputField.AddListener(LuaScriptMgr.GetLuaFunction(L, 2));
 		return 0;
 	}
 
@@ -75,14 +75,14 @@ public class UIInputFieldWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onChangeEvent(IntPtr L)
 	{
-		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).onChangeEvent = (Action<string, object>)LuaScriptMgr.GetNetObject(L, 2, typeof(Action<string, object>));
+		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).onChangeEvent = LuaScriptMgr.GetBoolean(L, 2);
 		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onEndEvent(IntPtr L)
 	{
-		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).onEndEvent = (Action<string, object>)LuaScriptMgr.GetNetObject(L, 2, typeof(Action<string, object>));
+		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).onEndEvent = LuaScriptMgr.GetBoolean(L, 2);
 		return 0;
 	}
 }

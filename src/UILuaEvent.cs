@@ -61,6 +61,18 @@ public class UILuaEvent : MonoBehaviour
     {
     }
 
+    public void SetListener(EventTriggerType triggerType, LuaFunction eventDelegate, string audioPath)
+    {
+        clickAudioPath = audioPath;
+        SetListener(triggerType, eventDelegate);
+    }
+
+    public void SetListener(EventTriggerType triggerType, LuaFunction eventDelegate, string audioPath, bool scale)
+    {
+        clickScale = scale;
+        SetListener(triggerType, eventDelegate, audioPath);
+    }
+
     public void SetPassEvent(EventTriggerType triggerType)
     {
     }
@@ -76,6 +88,12 @@ public class UILuaEvent : MonoBehaviour
 
     public void PlayAudio()
     {
+    }
+
+    public void PlayAudio(string audioPath)
+    {
+        clickAudioPath = audioPath;
+        PlayAudio();
     }
 
     public void StartScale()

@@ -6,7 +6,7 @@ public class UILuaEventWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UILuaEvent), typeof(UIEvent), null);
+		L.BeginClass(typeof(UILuaEvent), typeof(MonoBehaviour), null);
 		L.RegFunction("ClearListener", new LuaCSFunction(UILuaEventWrap.ClearListener));
 		L.RegFunction("SetColor", new LuaCSFunction(UILuaEventWrap.SetColor));
 		L.RegFunction("SetListener", new LuaCSFunction(UILuaEventWrap.SetListener));
@@ -48,11 +48,10 @@ public class UILuaEventWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 3);
+			ToLua.CheckArgsCount(L, 2);
 			UILuaEvent uiluaEvent = (UILuaEvent)ToLua.CheckObject<UILuaEvent>(L, 1);
-			int num = (int)LuaDLL.luaL_checknumber(L, 2);
-			Color color = ToLua.ToColor(L, 3);
-			uiluaEvent.SetColor(num, color);
+			Color color = ToLua.ToColor(L, 2);
+			uiluaEvent.SetColor(color);
 			result = 0;
 		}
 		catch (Exception e)
@@ -72,30 +71,28 @@ public class UILuaEventWrap
 			if (num == 3)
 			{
 				UILuaEvent uiluaEvent = (UILuaEvent)ToLua.CheckObject<UILuaEvent>(L, 1);
-				UIState32 state = (UIState32)ToLua.CheckObject(L, 2, typeof(UIState32));
+				UnityEngine.EventSystems.EventTriggerType state = (UnityEngine.EventSystems.EventTriggerType)ToLua.CheckObject(L, 2, typeof(UnityEngine.EventSystems.EventTriggerType));
 				LuaFunction luaFunction = ToLua.CheckLuaFunction(L, 3);
 				uiluaEvent.SetListener(state, luaFunction);
 				result = 0;
 			}
-			else if (num == 5)
+			else if (num == 4)
 			{
 				UILuaEvent uiluaEvent2 = (UILuaEvent)ToLua.CheckObject<UILuaEvent>(L, 1);
-				UIState32 state2 = (UIState32)ToLua.CheckObject(L, 2, typeof(UIState32));
+				UnityEngine.EventSystems.EventTriggerType state2 = (UnityEngine.EventSystems.EventTriggerType)ToLua.CheckObject(L, 2, typeof(UnityEngine.EventSystems.EventTriggerType));
 				LuaFunction luaFunction2 = ToLua.CheckLuaFunction(L, 3);
 				string s = ToLua.CheckString(L, 4);
-				UILuaEvent.LuaAudioType audioType = (UILuaEvent.LuaAudioType)((int)LuaDLL.lua_tonumber(L, 5));
-				uiluaEvent2.SetListener(state2, luaFunction2, s, audioType);
+				uiluaEvent2.SetListener(state2, luaFunction2, s);
 				result = 0;
 			}
-			else if (num == 6)
+			else if (num == 5)
 			{
 				UILuaEvent uiluaEvent3 = (UILuaEvent)ToLua.CheckObject<UILuaEvent>(L, 1);
-				UIState32 state3 = (UIState32)ToLua.CheckObject(L, 2, typeof(UIState32));
+				UnityEngine.EventSystems.EventTriggerType state3 = (UnityEngine.EventSystems.EventTriggerType)ToLua.CheckObject(L, 2, typeof(UnityEngine.EventSystems.EventTriggerType));
 				LuaFunction luaFunction3 = ToLua.CheckLuaFunction(L, 3);
 				string s2 = ToLua.CheckString(L, 4);
-				UILuaEvent.LuaAudioType audioType2 = (UILuaEvent.LuaAudioType)((int)LuaDLL.lua_tonumber(L, 5));
-				bool scale = LuaDLL.lua_toboolean(L, 6);
-				uiluaEvent3.SetListener(state3, luaFunction3, s2, audioType2, scale);
+				bool scale = LuaDLL.lua_toboolean(L, 5);
+				uiluaEvent3.SetListener(state3, luaFunction3, s2, scale);
 				result = 0;
 			}
 			else
@@ -116,11 +113,10 @@ public class UILuaEventWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 3);
+			ToLua.CheckArgsCount(L, 2);
 			UILuaEvent uiluaEvent = (UILuaEvent)ToLua.CheckObject<UILuaEvent>(L, 1);
-			UIState32 state = (UIState32)ToLua.CheckObject(L, 2, typeof(UIState32));
-			LuaFunction f = ToLua.CheckLuaFunction(L, 3);
-			uiluaEvent.SetPassEvent(state, f);
+			UnityEngine.EventSystems.EventTriggerType state = (UnityEngine.EventSystems.EventTriggerType)ToLua.CheckObject(L, 2, typeof(UnityEngine.EventSystems.EventTriggerType));
+			uiluaEvent.SetPassEvent(state);
 			result = 0;
 		}
 		catch (Exception e)
@@ -234,7 +230,7 @@ public class UILuaEventWrap
 				UILuaEvent uiluaEvent = obj as UILuaEvent;
 				if (uiluaEvent != null)
 				{
-					ToLua.Push(L, uiluaEvent.latestEventTime);
+					ToLua.Push(L, UILuaEvent.latestEventTime);
 				}
 				else
 				{
@@ -388,12 +384,12 @@ public class UILuaEventWrap
 		int result;
 		try
 		{
-			DateTime latestEventTime = (DateTime)ToLua.CheckObject(L, 2, typeof(DateTime));
+			float latestEventTime = (float)LuaDLL.luaL_checknumber(L, 2);
 			object obj = ToLua.ToObject(L, 1);
 			UILuaEvent uiluaEvent = obj as UILuaEvent;
 			if (uiluaEvent != null)
 			{
-				uiluaEvent.latestEventTime = latestEventTime;
+				UILuaEvent.latestEventTime = latestEventTime;
 				ToLua.SetBack(L, 1, obj);
 				result = 0;
 			}
@@ -501,7 +497,7 @@ public class UILuaEventWrap
 			UILuaEvent uiluaEvent = obj as UILuaEvent;
 			if (uiluaEvent != null)
 			{
-				uiluaEvent.eventData = arg;
+				uiluaEvent.eventData = (UnityEngine.EventSystems.BaseEventData)arg;
 				ToLua.SetBack(L, 1, obj);
 				result = 0;
 			}

@@ -251,7 +251,7 @@ public class UIPolygonWrap
 		int result;
 		try
 		{
-			List<float> verticesDistances = (List<float>)ToLua.CheckObject(L, 2, typeof(List<float>));
+			float[] verticesDistances = (float[])ToLua.CheckObject(L, 2, typeof(float[]));
 			object obj = ToLua.ToObject(L, 1);
 			UIPolygon uipolygon = obj as UIPolygon;
 			if (uipolygon != null)

@@ -26,9 +26,9 @@ public class UIRawImageExWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 1);
+			ToLua.CheckArgsCount(L, 6);
 			UIRawImageEx uirawImageEx = (UIRawImageEx)ToLua.CheckObject<UIRawImageEx>(L, 1);
-			uirawImageEx.ContinuedPlay();
+			uirawImageEx.ContinuedPlay(ToLua.CheckString(L, 2), (int)LuaDLL.luaL_checknumber(L, 3), (int)LuaDLL.luaL_checknumber(L, 4), (float)LuaDLL.luaL_checknumber(L, 5), (int)LuaDLL.luaL_checknumber(L, 6));
 			result = 0;
 		}
 		catch (Exception e)
@@ -48,7 +48,7 @@ public class UIRawImageExWrap
 			if (num == 1)
 			{
 				UIRawImageEx uirawImageEx = (UIRawImageEx)ToLua.CheckObject<UIRawImageEx>(L, 1);
-				uirawImageEx.SetLoopEndCallBack();
+				uirawImageEx.SetLoopEndCallBack(null);
 				result = 0;
 			}
 			else if (num == 2)
@@ -112,9 +112,9 @@ public class UIRawImageExWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 1);
+			ToLua.CheckArgsCount(L, 2);
 			UIRawImageEx uirawImageEx = (UIRawImageEx)ToLua.CheckObject<UIRawImageEx>(L, 1);
-			uirawImageEx.ChangeOrder();
+			uirawImageEx.ChangeOrder((int)LuaDLL.luaL_checknumber(L, 2));
 			result = 0;
 		}
 		catch (Exception e)

@@ -7,7 +7,7 @@ public class UIRawImageRaycastMaskWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UIRawImageRaycastMask), typeof(Graphic), null);
+		L.BeginClass(typeof(UIRawImageRaycastMask), typeof(MonoBehaviour), null);
 		L.RegFunction("IsRaycastLocationValid", new LuaCSFunction(UIRawImageRaycastMaskWrap.IsRaycastLocationValid));
 		L.RegFunction("op_Equality", new LuaCSFunction(UIRawImageRaycastMaskWrap.op_Equality));
 		L.EndClass();

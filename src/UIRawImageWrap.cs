@@ -27,9 +27,9 @@ public class UIRawImageWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 1);
+			ToLua.CheckArgsCount(L, 5);
 			UIRawImage uirawImage = (UIRawImage)ToLua.CheckObject<UIRawImage>(L, 1);
-			uirawImage.ShiftUV();
+			uirawImage.ShiftUV((int)LuaDLL.luaL_checknumber(L, 2), (int)LuaDLL.luaL_checknumber(L, 3), (float)LuaDLL.luaL_checknumber(L, 4), (int)LuaDLL.luaL_checknumber(L, 5));
 			result = 0;
 		}
 		catch (Exception e)
@@ -49,7 +49,7 @@ public class UIRawImageWrap
 			if (num == 1)
 			{
 				UIRawImage uirawImage = (UIRawImage)ToLua.CheckObject<UIRawImage>(L, 1);
-				uirawImage.SetLoopEndCallBack();
+				uirawImage.SetLoopEndCallBack(null);
 				result = 0;
 			}
 			else if (num == 2)
@@ -131,9 +131,9 @@ public class UIRawImageWrap
 		int result;
 		try
 		{
-			ToLua.CheckArgsCount(L, 1);
+			ToLua.CheckArgsCount(L, 2);
 			UIRawImage uirawImage = (UIRawImage)ToLua.CheckObject<UIRawImage>(L, 1);
-			uirawImage.ChangeOrder();
+			uirawImage.ChangeOrder((int)LuaDLL.luaL_checknumber(L, 2));
 			result = 0;
 		}
 		catch (Exception e)

@@ -46,6 +46,19 @@ public class UIScrollContent : MonoBehaviour {
 		}
 	}
 
+	public RectTransform content {
+		get { return scrollRect.content; }
+	}
+
+	public Vector2 localPosition {
+		get { return content.localPosition; }
+		set { content.localPosition = value; }
+	}
+
+	public int length {
+		get { return maxCount; }
+	}
+
 	private static int horizontalMoveCount = 2;//3 - 1
 	private static int verticalMoveCount = 2;//3 - 1
 	private bool horizontal;

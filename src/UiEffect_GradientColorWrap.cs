@@ -5,7 +5,7 @@ public class UiEffect_GradientColorWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(UiEffect_GradientColor), typeof(UIEffect));
+		L.BeginClass(typeof(UiEffect_GradientColor), typeof(UnityEngine.UI.BaseMeshEffect));
 		L.RegFunction("ModifyMesh", new LuaCSFunction(UiEffect_GradientColorWrap.ModifyMesh));
 		L.RegFunction("Refresh", new LuaCSFunction(UiEffect_GradientColorWrap.Refresh));
 		L.RegFunction("__eq", new LuaCSFunction(UiEffect_GradientColorWrap.op_Equality));

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UrlInfo {
+    public int id;
     /// <summary>
     /// index and endIndex start at -1, so check them before indexing any text.
     /// </summary>

@@ -9,6 +9,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using System.IO;
 using System.Security.Cryptography;
+using calnobex;
 
 namespace LuaFramework {
     public static class LuaHelper {
@@ -366,6 +367,10 @@ namespace LuaFramework {
             }
         }
 
+        public static string GetTextByID(uint id) {
+            return CGPreferences.language.Get(id.ToString());
+        }
+
         public static string[] GetDirectoryFiles(string path, string searchPattern) {
             return Directory.GetFiles(path, searchPattern);
         }
@@ -442,7 +447,7 @@ namespace LuaFramework {
             LuaFunctionList temp = new LuaFunctionList();
             temp.success = success;
             temp.fail = fail;
-            MyCardAction.Shareinstance.luafunctions = temp;
+            MyCard.Init(temp.success, temp.fail);
         }
 
         /// <summary>
@@ -450,11 +455,7 @@ namespace LuaFramework {
         /// 验证码,名称,是否连到测试用网址
         /// </summary>
         public static void BuyMyCard(string iAuthCode, string ObjName,bool sandBoxMode) {
-            MyCardAction.Shareinstance.MyObjName = ObjName;
-            MyCardAction.Shareinstance.IAuthCode = iAuthCode;
-            MyCardAction.Shareinstance.SandBoxMode = sandBoxMode;
-
-            MyCardAction.Shareinstance.CallMyCardPayment();
+            MyCard.StartPay(iAuthCode, ObjName, sandBoxMode);
         }
         #endregion 
 

@@ -1,6 +1,4 @@
-using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Spine;
 using calnobex;
 
 namespace calnobex

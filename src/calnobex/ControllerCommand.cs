@@ -1,4 +1,3 @@
-using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
 namespace calnobex

@@ -1,6 +1,4 @@
-using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using com.ootii.Messages;
 using DG.Tweening;
 using calnobex;
 

@@ -1,0 +1,6 @@
+public static class BackgroundBaseSprite
+{
+    public static void CloseBGBase()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class CGBundleManager
+{
+    public static void Clear()
+    {
+    }
+}

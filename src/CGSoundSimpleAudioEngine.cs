@@ -1,0 +1,6 @@
+public static class CGSoundSimpleAudioEngine
+{
+    public static void StopBackgroundMusic()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+public static class ECSManager
+{
+    public class Framework
+    {
+        public string uiLayerName = "UI";
+    }
+
+    public static Framework framework = new Framework();
+}

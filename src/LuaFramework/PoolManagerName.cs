@@ -1,0 +1,5 @@
+namespace LuaFramework {
+    public class PoolManagerName {
+        public const string Pool = "PoolManager";
+    }
+}

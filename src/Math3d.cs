@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static class Math3d
+{
+    /// <summary>
+    /// Puts go and its children on layer.
+    /// </summary>
+    public static void SetLayer(GameObject go, int layer)
+    {
+    }
+}

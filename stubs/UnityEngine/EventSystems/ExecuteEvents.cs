@@ -1,0 +1,129 @@
+// Stand-in for Unity's UnityEngine.EventSystems handler interfaces and ExecuteEvents (sends an event to the components of a GameObject), so the client runs without Unity.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+	public interface IEventSystemHandler { }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
+	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+	public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
+	public interface IScrollHandler : IEventSystemHandler { void OnScroll(PointerEventData eventData); }
+	public interface IUpdateSelectedHandler : IEventSystemHandler { void OnUpdateSelected(BaseEventData eventData); }
+	public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+	public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+	public interface IMoveHandler : IEventSystemHandler { void OnMove(AxisEventData eventData); }
+	public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
+	public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
+
+	/// <summary>
+	/// Execute calls the functor on every component of the target that implements the handler
+	/// and is enabled (a component that is no Behaviour always counts), in component order.
+	/// </summary>
+	public static class ExecuteEvents
+	{
+		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
+
+		public static T ValidateEventData<T>(BaseEventData data) where T : class
+		{
+			var t = data as T;
+			if (t == null)
+				throw new ArgumentException(string.Format("Invalid type: {0} passed to event expecting {1}", data.GetType(), typeof(T)));
+			return t;
+		}
+
+		public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = (h, d) => h.OnPointerEnter(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } = (h, d) => h.OnPointerExit(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag { get; } = (h, d) => h.OnInitializePotentialDrag(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IDropHandler> dropHandler { get; } = (h, d) => h.OnDrop(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IScrollHandler> scrollHandler { get; } = (h, d) => h.OnScroll(ValidateEventData<PointerEventData>(d));
+		public static EventFunction<IUpdateSelectedHandler> updateSelectedHandler { get; } = (h, d) => h.OnUpdateSelected(d);
+		public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
+		public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
+		public static EventFunction<IMoveHandler> moveHandler { get; } = (h, d) => h.OnMove(ValidateEventData<AxisEventData>(d));
+		public static EventFunction<ISubmitHandler> submitHandler { get; } = (h, d) => h.OnSubmit(d);
+		public static EventFunction<ICancelHandler> cancelHandler { get; } = (h, d) => h.OnCancel(d);
+
+		/// <summary>The enabled components of go that implement T, in component order.</summary>
+		internal static List<T> GetHandlers<T>(GameObject go) where T : class
+		{
+			var list = new List<T>();
+			if (go == null)
+				return list;
+			foreach (var c in go.GetComponents<Component>())
+			{
+				var h = c as T;
+				if (h == null)
+					continue;
+				var b = c as Behaviour;
+				if (b == null || b.isActiveAndEnabled)
+					list.Add(h);
+			}
+			return list;
+		}
+
+		/// <summary>Returns whether any handler ran. An exception in one handler is logged and the others still run.</summary>
+		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
+		{
+			var handlers = GetHandlers<IEventSystemHandler>(target);
+			int count = 0;
+			foreach (var h in handlers)
+			{
+				if (!(h is T))
+					continue;
+				count++;
+				try
+				{
+					functor((T)h, eventData);
+				}
+				catch (Exception e)
+				{
+					Debug.LogError(e);
+				}
+			}
+			return count > 0;
+		}
+
+		/// <summary>Sends to the first object, from root up through its parents, that handles T; returns it or null.</summary>
+		public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
+		{
+			for (var t = root != null ? root.transform : null; t != null; t = t.parent)
+			{
+				if (Execute(t.gameObject, eventData, callbackFunction))
+					return t.gameObject;
+			}
+			return null;
+		}
+
+		public static bool CanHandleEvent<T>(GameObject go) where T : IEventSystemHandler
+		{
+			foreach (var h in GetHandlers<IEventSystemHandler>(go))
+				if (h is T)
+					return true;
+			return false;
+		}
+
+		public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
+		{
+			for (var t = root != null ? root.transform : null; t != null; t = t.parent)
+			{
+				if (CanHandleEvent<T>(t.gameObject))
+					return t.gameObject;
+			}
+			return null;
+		}
+	}
+}
