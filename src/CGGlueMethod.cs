@@ -1,9 +1,9 @@
 /// <summary>
-/// Holds the game server's address.
+/// Holds the game server's address, read from the settings.
 /// </summary>
 public class CGGlueMethod
 {
     public static CGGlueMethod instance = new CGGlueMethod();
 
-    public string domain;
+    public string domain = (string)CGPreferences.settings["domain"];
 }

@@ -1,4 +1,8 @@
 using System.Collections;
+using System.IO;
+using System.Linq;
+using LuaFramework;
+using calnobex;
 
 /// <summary>
 /// Runs the Lua entry script.
@@ -14,14 +18,22 @@ public class CGLuaSubsystem
 
     public void Initialized()
     {
+        AllFiles = LuaLoader.folders.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.lua", SearchOption.AllDirectories)).ToArray();
     }
 
     public void loadLuaGameMain()
     {
+        Initialized();
+        AppFacade.Instance.GetManager<LuaManager>(ManagerName.Lua).StartMain();
     }
 
+    /// <summary>
+    /// Waits for Main's Lua stage, then runs the entry script.
+    /// </summary>
     public IEnumerator loadLuaGameMainNew()
     {
-        yield break;
+        while (Main.state != Main.EState.LuaInitializing)
+            yield return null;
+        loadLuaGameMain();
     }
 }

@@ -53,7 +53,7 @@ public class CGResourceManager : MonoBehaviour
 
     private void Awake()
     {
-        
+        m_Instance = this;
     }
 
     private IEnumerator CloseLogo()
@@ -330,6 +330,38 @@ public class CGResourceManager : MonoBehaviour
     }
     private void LoadAsset(string assetName, string lockName, object callback, params object[] args)
     {
+        AssetRequestInfo request;
+        if (assetRequests.TryGetValue(assetName, out request) == false)
+        {
+            request = new AssetRequestInfo(assetName, lockName);
+            assetRequests.Add(assetName, request);
+            StartCoroutine(DoLoadBundle(request));
+        }
+        if (request.state == ELoadState.Loaded)
+            HandlersCallBack(assetName, request.resource, new List<AssetRequestHandler> { new AssetRequestHandler { handler = callback, args = args } });
+        else
+            request.AddHandler(callback, args);
+    }
+
+    // 從資源路徑讀取 bundle，呼叫所有等待的 handler
+    private IEnumerator DoLoadBundle(AssetRequestInfo request)
+    {
+        request.state = ELoadState.Loading;
+        do yield return null; while (CGDataPacker.isDone == false);
+
+        request.assetBundle = AssetBundle.LoadFromFile(GetCommonPath(request.assetName, false));
+        if (request.assetBundle == null)
+        {
+            request.state = ELoadState.NotFound;
+            assetRequests.Remove(request.assetName);
+        }
+        else
+        {
+            request.resource = request.assetBundle.LoadAsset(request.assetName);
+            request.state = ELoadState.Loaded;
+        }
+        HandlersCallBack(request.assetName, request.resource, request.handlers);
+        request.handlers.Clear();
     }
 
     private void Update()
@@ -376,6 +408,7 @@ public class CGResourceManager : MonoBehaviour
             else
             {
                 CGResourceLoadCallbackInfo callback = _handler.handler as CGResourceLoadCallbackInfo;
+                (_handler.handler as CGResourceLoadCallback)?.Invoke(assetNames, resource, _handler.args);
                 if (callback != null)
                 {
                     if (callback.luabundle == null)
@@ -395,7 +428,15 @@ public class CGResourceManager : MonoBehaviour
 
     public static void Unload(string lockName)
     {
-
+        foreach (AssetRequestInfo request in instance.assetRequests.Values)
+            if (request.lockName == lockName && request.state == ELoadState.Loaded)
+                instance.unloadRequests.Add(request.assetName);
+        foreach (string assetName in instance.unloadRequests)
+        {
+            instance.assetRequests[assetName].assetBundle.Unload(true);
+            instance.assetRequests.Remove(assetName);
+        }
+        instance.unloadRequests.Clear();
     }
 
     #region LuaScripts
@@ -1038,6 +1079,12 @@ public class CGResourceManager : MonoBehaviour
         public UnityEngine.Object resource;
 
         public List<AssetRequestHandler> handlers = new List<AssetRequestHandler>();
+
+        public AssetRequestInfo(string assetName, string lockName)
+        {
+            this.assetName = assetName;
+            this.lockName = lockName;
+        }
 
         public void AddHandler(object handler, object[] args)
         {

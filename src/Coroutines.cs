@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using UnityEngine;
 
 public partial class Coroutines : MonoBehaviour {
@@ -25,6 +27,10 @@ public partial class Coroutines : MonoBehaviour {
     private float maxCost;
     private bool executeAdj;
     private bool overTime;
+    /// <summary>
+    /// 本帧协程已用的执行时间，单位(s)
+    /// </summary>
+    private float frameCost;
     public CoroutineNotify notifyHandler;
     private void Awake()
     {
@@ -40,6 +46,7 @@ public partial class Coroutines : MonoBehaviour {
 
     private void Update()
     {
+        frameCost = 0f;
         if (coroutineList.count == 0)
             return;
 
@@ -50,13 +57,52 @@ public partial class Coroutines : MonoBehaviour {
         }
 
         elapsedTime += Time.deltaTime;
+        // 帧间隔超过fpsGap时, 本帧协程最多执行maxCost毫秒
+        executeAdj = Time.deltaTime > fpsGap;
     }
 
     IEnumerator InternalEnumerator(CoroutineInfo coroutineInfo)
     {
         yield return coroutineInfo.coroutine;
 
+        while (true)
+        {
+            if (coroutineInfo.timeout > 0 && coroutineInfo.elapsedTime >= coroutineInfo.timeout)
+            {
+                Finish(coroutineInfo, ENotifyCause.TimeOut);
+                yield break;
+            }
+            // 本帧已超出预算: 顺延到下一帧, 最多MAX_DELAY_TIMES次
+            if (overTime && coroutineInfo.delay < MAX_DELAY_TIMES)
+            {
+                coroutineInfo.delay++;
+                yield return null;
+                continue;
+            }
+            coroutineInfo.delay = 0;
+            long start = Stopwatch.GetTimestamp();
+            ExecuteResult result = coroutineInfo.MoveNext();
+            coroutineInfo.lastExecuteTime = (float)(Stopwatch.GetTimestamp() - start) / Stopwatch.Frequency;
+            frameCost += coroutineInfo.lastExecuteTime;
+            if (executeAdj && frameCost * 1000 > maxCost)
+                overTime = true;
+            if (coroutineInfo.ended)
+                yield break;
+            if (result.executeState == EExecuteState.Break || result.executeState == EExecuteState.Error)
+            {
+                Finish(coroutineInfo, result.executeState == EExecuteState.Break ? ENotifyCause.Ok : ENotifyCause.Error);
+                yield break;
+            }
+            yield return result.current;
+        }
+    }
 
+    internal void Finish(CoroutineInfo coroutineInfo, ENotifyCause notifyCause)
+    {
+        coroutineInfo.ended = true;
+        coroutineList.Remove(coroutineInfo);
+        if (coroutineInfo.notifyHandler != null)
+            coroutineInfo.notifyHandler(coroutineInfo, notifyCause);
     }
 
     internal void ResumeCoroutine(CoroutineInfo coroutinInfo)
@@ -195,6 +241,10 @@ public partial class Coroutines : MonoBehaviour {
         /// </summary>
         internal byte delay;
         internal int index;
+        /// <summary>
+        /// 开始等待CoroutineEvent时的累计执行时间, 不在等待时为-1
+        /// </summary>
+        internal float pendingStart = -1;
 
         public CoroutineInfo(IEnumerator enumerator, CoroutineNotify notifyHandler, object sender, float timeout)
         {
@@ -222,7 +272,7 @@ public partial class Coroutines : MonoBehaviour {
         {
             get 
             {
-                return 0;
+                return pendingStart < 0 ? 0 : instance.elapsedTime - pendingStart;
             }
         }
 
@@ -230,17 +280,59 @@ public partial class Coroutines : MonoBehaviour {
         {
             get 
             {
-                return false;
+                return !ended;
             }
         }
         internal ExecuteResult MoveNext()
         {
-            return new ExecuteResult();
+            ExecuteResult result = new ExecuteResult();
+            result.executeState = EExecuteState.Pending;
+            if (pendingStart >= 0)
+                return result;
+            try
+            {
+                while (enumeratorStack.Count > 0)
+                {
+                    currentEnumerator = enumeratorStack.Peek();
+                    if (!currentEnumerator.MoveNext())
+                    {
+                        enumeratorStack.Pop();
+                        continue;
+                    }
+                    object current = currentEnumerator.Current;
+                    if (current is IEnumerator)
+                    {
+                        enumeratorStack.Push((IEnumerator)current);
+                        continue;
+                    }
+                    if (current is CoroutineEvent)
+                    {
+                        ((CoroutineEvent)current).Pending(this);
+                        return result;
+                    }
+                    result.current = current;
+                    result.executeState = EExecuteState.Continue;
+                    return result;
+                }
+                result.executeState = EExecuteState.Break;
+            }
+            catch (Exception e)
+            {
+                errorMessage = e.Message;
+                UnityEngine.Debug.LogException(e);
+                result.executeState = EExecuteState.Error;
+            }
+            return result;
         }
 
 
         public void Stop()
         {
+            if (ended)
+                return;
+            stopped = true;
+            ((MonoBehaviour)instance).StopCoroutine(coroutine);
+            instance.Finish(this, ENotifyCause.Break);
         }
     }
     #endregion
@@ -269,54 +361,80 @@ public partial class Coroutines : MonoBehaviour {
             private set;
         }
 
+        internal CoroutineList()
+        {
+            Grow(CAPACITY_DEFAULT_SIZE);
+        }
+
         private void Grow(int capacityAddSize)
         {
-            
+            capacity += capacityAddSize;
+            Array.Resize(ref coroutineInfos, capacity);
         }
 
         internal void Add(CoroutineInfo coroutineInfo)
         {
-
+            if (count == capacity)
+                Grow(CAPACITY_ADD_SIZE);
+            coroutineInfo.index = count;
+            coroutineInfos[count++] = coroutineInfo;
         }
 
+        // 末尾的协程移到空出的位置
         internal void Remove(CoroutineInfo cex)
         {
-
+            if (!Exist(cex))
+                return;
+            CoroutineInfo last = coroutineInfos[--count];
+            coroutineInfos[cex.index] = last;
+            last.index = cex.index;
+            coroutineInfos[count] = null;
         }
 
         internal bool Exist(CoroutineInfo coroutineInfo)
         {
-            return false;
+            return coroutineInfo != null && coroutineInfo.index < count && coroutineInfos[coroutineInfo.index] == coroutineInfo;
         }
 
         internal void Stop()
         {
+            for (int i = count - 1; i >= 0; i--)
+                coroutineInfos[i].Stop();
         }
 
         internal void Stop(object sender)
         {
+            for (int i = count - 1; i >= 0; i--)
+                if (Equals(coroutineInfos[i].sender, sender))
+                    coroutineInfos[i].Stop();
         }
     }
 
     public class CoroutineEvent
     {
-        private Queue<CoroutineInfo> pendingQueue;
+        private Queue<CoroutineInfo> pendingQueue = new Queue<CoroutineInfo>();
 
         public void Clear()
         {
+            pendingQueue.Clear();
         }
 
         internal void Pending(CoroutineInfo coroutineInfo)
         {
+            coroutineInfo.pendingStart = instance.elapsedTime;
+            pendingQueue.Enqueue(coroutineInfo);
         }
         
         
         public void Continue()
         {
+            Continue(1);
         }
 
         public void Continue(int count)
         {
+            for (; count > 0 && pendingQueue.Count > 0; count--)
+                pendingQueue.Dequeue().pendingStart = -1;
         }
 
         /// <summary>
@@ -324,6 +442,7 @@ public partial class Coroutines : MonoBehaviour {
         /// </summary>
         public void ContinueAll()
         {
+            Continue(pendingQueue.Count);
         }
     }
 }

@@ -44,6 +44,7 @@ public class GoogleIAP : ICashFlowFunction
         {
             Debug.Log(item);
         }
+        RemoveListener();
         AddListener();
         GoogleIAB.enableLogging(true);
         GoogleIAB.init(parameter[1] as string);

@@ -7,5 +7,8 @@ public static class Math3d
     /// </summary>
     public static void SetLayer(GameObject go, int layer)
     {
+        go.layer = layer;
+        foreach (Transform child in go.transform)
+            SetLayer(child.gameObject, layer);
     }
 }

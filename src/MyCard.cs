@@ -29,18 +29,26 @@ public static class MyCard
 
 		public static void StartPay(string iAuthCode, string ObjName, bool sandBoxMode)
 		{
-
+				if (obj == null)
+				{
+						obj = new GameObject(ObjName);
+						obj.AddComponent<MyCardReceiver>();
+				}
+				MyCardSDK.StartPay(ObjName, iAuthCode, sandBoxMode);
 		}
 
+		// ReturnCode 1 and PayResult 3: the payment went through
 		public static void   PayCompleted(string result)
 		{
-
+				SDKResult r = JsonConvert.DeserializeObject<SDKResult>(result);
+				LuaFunction func = r != null && r.ReturnCode == "1" && r.PayResult == "3" ? luaBuyMyCardSucceess : luaBuyyMyCardFail;
+				if (func != null)
+						func.Call(result);
 		}
 
 		public static void  PayCancel(string result)
 		{
-
-		
+				PayCompleted(result);
 		}
 
 }

@@ -13,11 +13,13 @@ public class NonBreakingSpace : MonoBehaviour
 
 	void Awake()
 	{
-		
+		text = GetComponent<Text>();
+		text.RegisterDirtyVerticesCallback(OnTextChange);
 	}
 
 	public void OnTextChange()
 	{
-		
+		if (text.text.Contains(" "))
+			text.text = text.text.Replace(" ", no_breaking_space);
 	}
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Loads assets through CGResourceManager.
+/// Loads prefab assets (assetName + ".prefab") through CGResourceManager and calls back with the name asked for.
 /// </summary>
 public static class PackageManager
 {
@@ -7,6 +7,6 @@ public static class PackageManager
 
     public static void LoadAsset(string assetName, string lockName, LoadAssetCallback callback, object[] parameters, bool asyncLoad, bool cache)
     {
-        CGResourceManager.Load(assetName, lockName, new CGResourceLoadCallback(callback), parameters);
+        CGResourceManager.Load(assetName + ".prefab", lockName, (CGResourceLoadCallback)((name, asset, args) => callback(assetName, asset, parameters)), parameters);
     }
 }

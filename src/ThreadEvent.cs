@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 public class ThreadEvent {
     public string Key;
-    /// <summary>
-    /// This is null until assigned, so readers must check it before iterating.
-    /// </summary>
-    public List<object> evParams;
+    public List<object> evParams = new List<object>();
     public byte[] evData;
 }

@@ -10,35 +10,47 @@ public class UIDropdown: Dropdown
     public new int value {
         get {
         
-            return 0;
+            return base.value;
         }
 
         set {
-
+            base.value = value;
         }
     }
 
     public void ClearOption()
     {
+        ClearOptions();
     }
 
     public void AddOption(string option)
     {
+        AddOptions(new List<string> { option });
     }
 
+    /// <summary>
+    /// onValueChanged is hooked on the first AddListener; each function is kept once.
+    /// </summary>
     public void AddListener(LuaFunction luaFunction)
     {
+        if (listeners.Count == 0)
+            onValueChanged.AddListener(delegate { OnTrigged(); });
+        listeners.Add(luaFunction);
     }
 
     public void SetInteractable(bool b)
     {
+        interactable = b;
     }
 
     void OnTrigged()
     {
+        foreach (LuaFunction listener in listeners)
+            listener.Call(value);
     }
 
     protected override void DestroyDropdownList(GameObject dropdownList)
     {
+        base.DestroyDropdownList(dropdownList);
     }
 }

@@ -5,13 +5,19 @@ public class UIEventDrag : UILuaEvent,IBeginDragHandler,IDragHandler,IEndDragHan
 {
     public void OnBeginDrag(PointerEventData eventData)
     {
+        this.eventData = eventData;
+        CallEventDelegate(EventTriggerType.BeginDrag);
     }
 
     public void OnDrag(PointerEventData eventData)
     {
+        this.eventData = eventData;
+        CallEventDelegate(EventTriggerType.Drag);
     }
 
     public void OnEndDrag(PointerEventData eventData)
     {
+        this.eventData = eventData;
+        CallEventDelegate(EventTriggerType.EndDrag);
     }
 }

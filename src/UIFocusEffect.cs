@@ -14,6 +14,9 @@ public class UIFocusEffect : MonoBehaviour
 
     public void Play(Vector3 pos, float hight)
     {
+        transform.position = pos;
+        focusMaterial.SetFloat("Vector1_maxRaduis", hight);
+        focusMaterial.SetFloat("Vector1_miniRaduis", hight - (maxRaduis - miniRaduis));
     }
 
     public void Reset()

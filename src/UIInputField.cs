@@ -15,21 +15,38 @@ public class UIInputField : InputField
 
     private void Start()
     {
+        onValueChanged.AddListener(OnChange);
+        onEndEdit.AddListener(OnSubmit);
     }
 
     private void OnChange(string text)
     {
+        if (onChangeEvent)
+            Call(text);
     }
 
     private void OnSubmit(string text)
     {
+        if (onEndEvent)
+            Call(text);
+    }
+
+    private void Call(string text)
+    {
+        if (listeners != null)
+            foreach (LuaFunction listener in listeners)
+                listener.Call(text, parameter);
     }
 
     public void ClearListener()
     {
+        listeners = null;
     }
 
     public void AddListener(LuaFunction luaFunction)
     {
+        if (listeners == null)
+            listeners = new HashSet<LuaFunction>();
+        listeners.Add(luaFunction);
     }
 }

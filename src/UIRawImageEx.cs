@@ -66,7 +66,7 @@ public class UIRawImageEx : RawImage {
 			return;
 		}
 
-		if (nowOrder > (startOrder + TextureCount - 1)) {
+		if (loopTimes == -1 && nowOrder > (startOrder + TextureCount - 1)) {
 			nowOrder = startOrder;
 		}
 

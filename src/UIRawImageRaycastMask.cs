@@ -12,6 +12,13 @@ public class UIRawImageRaycastMask : MonoBehaviour, ICanvasRaycastFilter {
 	}
 
 	public bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera) {
-		return false;
+		Texture2D texture = rawImage.texture as Texture2D;
+		if (texture == null)
+			return false;
+		Vector2 point = rectTransform.InverseTransformPoint(sp);
+		Rect rect = rectTransform.rect, uv = rawImage.uvRect;
+		float u = uv.x + (point.x - rect.x) / rect.width * uv.width;
+		float v = uv.y + (point.y - rect.y) / rect.height * uv.height;
+		return texture.GetPixelBilinear(u, v).a > 0;
 	}
 }

@@ -59,8 +59,8 @@ public class UIScrollContent : MonoBehaviour {
 		get { return maxCount; }
 	}
 
-	private static int horizontalMoveCount = 2;//3 - 1
-	private static int verticalMoveCount = 2;//3 - 1
+	private int horizontalMoveCount = 2;//3 - 1
+	private int verticalMoveCount = 2;//3 - 1
 	private bool horizontal;
 	private int horizontalCount;
 

@@ -170,6 +170,8 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
     public void Initialize(int dataCount, int dataIndex) {
         currentPage = dataIndex;
         this.maxPage = dataCount - 1;
+        pageSize = rectTransform.rect.width;
+        InitPagePoint();
         this.scrollRect.onValueChanged.AddListener(delegate (Vector2 value) {
             UpdatePageSwitch();
             UpdatePagePoint();
@@ -293,8 +295,8 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
             InitPageColor();
         }
         bool isWithinRange = false;
-        for (int i = 0; i < this.scrollContent.transform.childCount; ++i) {
-            if (UIDragHelper.isWithinRange(scrollContent.transform.GetChild(i).GetComponent<RectTransform>(), scrollRect, OnePageClosePoint)) {
+        for (int i = 0; i < this.scrollContent.content.childCount; ++i) {
+            if (UIDragHelper.isWithinRange(scrollContent.content.GetChild(i).GetComponent<RectTransform>(), scrollRect, OnePageClosePoint)) {
                 isWithinRange = true;
                 if (this.image_PagePoints != null) {
                     if (image_PagePoints.Count > 0) {
@@ -320,11 +322,11 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
     /// With a single page both checks pass and the second wins: prev is shown and next is hidden.
     /// </summary>
     private void InitPageSwitch() {
-        if (UIDragHelper.isWithinRange(this.scrollContent.transform.GetChild(0).GetComponent<RectTransform>(), scrollRect)) {
+        if (UIDragHelper.isWithinRange(this.scrollContent.content.GetChild(0).GetComponent<RectTransform>(), scrollRect)) {
             image_Prev.gameObject.SetActive(false);
             image_Next.gameObject.SetActive(true);
         }
-        if (UIDragHelper.isWithinRange(this.scrollContent.transform.GetChild(maxPage).GetComponent<RectTransform>(), scrollRect)) {
+        if (UIDragHelper.isWithinRange(this.scrollContent.content.GetChild(maxPage).GetComponent<RectTransform>(), scrollRect)) {
             image_Prev.gameObject.SetActive(true);
             image_Next.gameObject.SetActive(false);
         }
@@ -335,11 +337,11 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
     /// children, or GetChild fails.
     /// </summary>
     private void UpdatePageSwitch() {
-        if (UIDragHelper.isWithinRange(this.scrollContent.transform.GetChild(0).GetComponent<RectTransform>(), scrollRect)) {
+        if (UIDragHelper.isWithinRange(this.scrollContent.content.GetChild(0).GetComponent<RectTransform>(), scrollRect)) {
             image_Prev.gameObject.SetActive(false);
             image_Next.gameObject.SetActive(true);
         } else {
-            if (UIDragHelper.isWithinRange(this.scrollContent.transform.GetChild(maxPage).GetComponent<RectTransform>(), scrollRect)) {
+            if (UIDragHelper.isWithinRange(this.scrollContent.content.GetChild(maxPage).GetComponent<RectTransform>(), scrollRect)) {
                 image_Prev.gameObject.SetActive(true);
                 image_Next.gameObject.SetActive(false);
             } else {

@@ -30,6 +30,10 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
     /// </summary>
     private static readonly Regex REGEX_URL = new Regex(@"<a href=([^>\n\s]+)>(.*?)(</a>)", RegexOptions.Singleline);
     /// <summary>
+    /// 不生成顶点的字符: 富文本标签与空白
+    /// </summary>
+    private static readonly Regex REGEX_HIDDEN = new Regex(@"</?(b|i|size|color|material)(=[^>]*)?>|\s");
+    /// <summary>
     /// 引用LuaManager用于调用动态链接库调用下载资源
     /// </summary>
     private LuaFramework.LuaManager luaManager;
@@ -72,10 +76,13 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
 
     protected override void Awake() {
         base.Awake();
+        urlInfos = new List<UrlInfo>();
+        imageInfos = new List<ImageInfo>();
     }
 
     protected override void Start() {
         base.Start();
+        luaManager = calnobex.AppFacade.Instance.GetManager<LuaFramework.LuaManager>(LuaFramework.ManagerName.Lua);
     }
     //获取游戏中的单下划线字符的UV坐标
     private Vector2 GetUnderlineCharUV() {
@@ -87,6 +94,34 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
     /// 绘制贴图下划线
     /// </summary>
     private void DrawUnderline(VertexHelper vh, UIVertex vertex, Bounds bounds, Color32 lineColor) {
+        Vector2 uv = GetUnderlineCharUV();
+        for (int i = 0; i < 4; i++) {
+            data[i] = vertex;
+            data[i].color = lineColor;
+            data[i].uv0 = uv;
+        }
+        data[0].position = new Vector3(bounds.min.x, bounds.min.y - 1);
+        data[1].position = new Vector3(bounds.min.x, bounds.min.y);
+        data[2].position = new Vector3(bounds.max.x, bounds.min.y);
+        data[3].position = new Vector3(bounds.max.x, bounds.min.y - 1);
+        vh.AddUIVertexQuad(data);
+    }
+
+    // 文本index处字符的第一个顶点序号(每个可见字符4个顶点)
+    private int GetVertexIndex(int index) {
+        string str = outputText.Substring(0, Math.Min(index, outputText.Length));
+        return REGEX_HIDDEN.Replace(REGEX_IMAGE.Replace(str, "#"), "").Length * 4;
+    }
+
+    private Bounds GetCharBounds(VertexHelper vh, int vertexIndex) {
+        UIVertex vertex = new UIVertex();
+        vh.PopulateUIVertex(ref vertex, vertexIndex);
+        Bounds bounds = new Bounds(vertex.position, Vector3.zero);
+        for (int i = 1; i < 4; i++) {
+            vh.PopulateUIVertex(ref vertex, vertexIndex + i);
+            bounds.Encapsulate(vertex.position);
+        }
+        return bounds;
     }
 
     private void GetUrlInfos() {
@@ -177,19 +212,81 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
     /// 可以在代码中直接指定lua函数地址，通过实现IPointerClickHandler接口方法直接调用指定的lua函数
     /// </summary>
     public void OnPointerClick(PointerEventData eventData) {
+        Vector2 point = transform.InverseTransformPoint(eventData.position);
+        foreach (UrlInfo urlInfo in urlInfos)
+            foreach (Rect rect in urlInfo.rects)
+                if (rect.Contains(point)) {
+                    luaManager.CallFunction("UIText.OnPointerClick", urlInfo.id);
+                    return;
+                }
     }
 
     protected override void OnPopulateMesh(VertexHelper toFill) {
+        string original = m_text;
+        m_text = outputText;
+        base.OnPopulateMesh(toFill);
+        m_text = original;
+        if (outputText == null) return;
+        int count = toFill.currentVertCount;
+        foreach (ImageInfo imageInfo in imageInfos) {
+            imageInfo.vertexIndex = GetVertexIndex(imageInfo.startIndex);
+            if (imageInfo.vertexIndex >= count) continue;
+            Bounds bounds = GetCharBounds(toFill, imageInfo.vertexIndex);
+            imageInfo.leftTopVertex = new Vector3(bounds.min.x, bounds.max.y);
+            imageInfo.rightBottomVertex = new Vector3(bounds.max.x, bounds.min.y);
+        }
+        UIVertex vertex = new UIVertex();
+        foreach (UrlInfo urlInfo in urlInfos) {
+            // 同一行的字符合成一个矩形
+            urlInfo.rects.Clear();
+            int end = Math.Min(GetVertexIndex(urlInfo.endIndex + 1), count);
+            for (int i = GetVertexIndex(urlInfo.startIndex); i < end; i += 4) {
+                Bounds bounds = GetCharBounds(toFill, i);
+                Rect rect = new Rect(bounds.min.x, bounds.min.y, bounds.size.x, bounds.size.y);
+                int last = urlInfo.rects.Count - 1;
+                if (last >= 0 && urlInfo.rects[last].yMin == rect.yMin)
+                    urlInfo.rects[last] = new Rect(urlInfo.rects[last].x, rect.y, rect.xMax - urlInfo.rects[last].x, rect.height);
+                else
+                    urlInfo.rects.Add(rect);
+                toFill.PopulateUIVertex(ref vertex, i);
+            }
+            foreach (Rect rect in urlInfo.rects)
+                DrawUnderline(toFill, vertex, new Bounds(rect.center, rect.size), color);
+        }
+        UpdateImage();
     }
 
     void Update() {
+        if (!isDirty) return;
+        isDirty = false;
+        SourceText = m_text ?? "";
+        GetUrlInfos();
+        GetImageInfos();
+        ReplaceRichText(SourceText);
+        SetVerticesDirty();
     }
 
     protected void ResetImage() {
+        foreach (UIGifImage image in imagePool)
+            image.gameObject.SetActive(false);
     }
 
     // 更新图片显示
     private void UpdateImage() {
+        ResetImage();
+        for (int i = 0; i < imageInfos.Count; i++) {
+            ImageInfo imageInfo = imageInfos[i];
+            if (i == imagePool.Count) {
+                GameObject go = new GameObject("image" + i);
+                go.transform.SetParent(transform, false);
+                imagePool.Add(go.AddComponent<UIGifImage>());
+            }
+            UIGifImage image = imagePool[i];
+            image.gameObject.SetActive(true);
+            image.image.rectTransform.sizeDelta = new Vector2(imageInfo.size * imageInfo.width, imageInfo.size);
+            image.transform.localPosition = (imageInfo.leftTopVertex + imageInfo.rightBottomVertex) / 2;
+            image.SetSprite(imageInfo.atlasName, imageInfo.spriteName, imageInfo.count);
+        }
     }
 
     /// <summary>

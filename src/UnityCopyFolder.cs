@@ -3,7 +3,7 @@ using System.IO;
 
 public class UnityCopyFolder {
 
-	private string currentProjectFolder;
+	private string currentProjectFolder = UnityFolder.GetProjectPath();
 
 	public void CopyProjectPathToAssets(string path)
 	{

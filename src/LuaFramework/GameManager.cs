@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 namespace LuaFramework {
@@ -9,13 +10,14 @@ namespace LuaFramework {
         /// Whether the packed resources still need extracting into the resource path.
         /// </summary>
         public bool CheckExtractResource() {
-            return false;
+            return Directory.Exists(Application.streamingAssetsPath) && !Directory.Exists(CGPreferences.resourcePath);
         }
 
         /// <summary>
         /// Tells the start that the resources are ready.
         /// </summary>
         public void OnResourceInited() {
+            CGResourceManager.loaded = true;
         }
     }
 }

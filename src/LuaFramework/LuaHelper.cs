@@ -80,6 +80,11 @@ namespace LuaFramework {
         private static bool initNotification;
         private static List<int> notificationIndex;
 
+        static LuaHelper () {
+            Encoding.RegisterProvider (CodePagesEncodingProvider.Instance);
+            InitAppDefine ();
+        }
+
         private static void InitAppDefine () {
             int count = Setting.compileDefine.Count;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using calnobex;
 
 
 namespace LuaFramework {
@@ -22,15 +23,36 @@ namespace LuaFramework {
         private LuaManager luaManager;
 
         void Start() {
-           
+            state = EState.ResourceInitializing;
+            CGResourceManager.Initialize();
         }
 
         void Update() {
-           
+            switch (state) {
+                case EState.ResourceInitializing:
+                    if (!CGResourceManager.loaded) break;
+                    luaManager = AppFacade.Instance.AddManager<LuaManager>(ManagerName.Lua);
+                    state = EState.LuaInitializing;
+                    break;
+                case EState.LuaInitializing:
+                    if (luaManager.started) state = EState.GameInitializing;
+                    break;
+                case EState.GameInitializing:
+                    AppFacade.Instance.StartUp();
+                    state = EState.Complete;
+                    break;
+            }
         }
 
+        /// <summary>
+        /// Destroys the managers with the Lua state and loads again from the first stage.
+        /// </summary>
         public static void Restart() {
-
+            Main main = FindObjectOfType<Main>();
+            if (main.luaManager != null) Destroy(main.luaManager.gameObject);
+            state = EState.ResourceInitializing;
+            CGResourceManager.loaded = false;
+            CGResourceManager.LoadAllAssets();
         }
 
         void OnApplicationFocus(bool focus) {
@@ -42,7 +64,7 @@ namespace LuaFramework {
         }
 
         void OnApplicationQuit() {
-           
+            if (luaManager != null) luaManager.Close();
         }
     }
 }

@@ -6,8 +6,8 @@ namespace LuaFramework {
     /// </summary>
     public class Setting {
         /// <summary>
-        /// The defines the client was built with.
+        /// The defines the client was built with: settings.json's compileDefine.
         /// </summary>
-        public static List<string> compileDefine = new List<string>();
+        public static List<string> compileDefine = CGPreferences.settings["compileDefine"].ToObject<List<string>>();
     }
 }

@@ -28,6 +28,7 @@ namespace calnobex
         protected override void InitFramework()
         {
             base.InitFramework();
+            RegisterCommand(ControllerData.kStartUp, typeof(StartUpCommand));
         }
 
         public void StartUp()

@@ -21,25 +21,36 @@ namespace calnobex
         {
             get
             {
-                return null;
+                return sprites.Find(s => s.name == spriteName);
             }
         }
 
         public void Add(string atlasName, Sprite sprite)
         {
+            Dictionary<string, Sprite> atlas;
+            if (!spriteTable.TryGetValue(atlasName, out atlas))
+                spriteTable[atlasName] = atlas = new Dictionary<string, Sprite>();
+            atlas[sprite.name] = sprite;
         }
 
         public static void Initialize()
         {
+            CGResourceManager.Load("CGAtlasManager", "", LoadAtlasCallback);
         }
 
         private static void LoadAtlasCallback(string assetName, object asset, params object[] parameters)
         {
+            instance = (CGAtlasManager)asset;
+            for (int i = 0; i < instance.sprites.Count; i++)
+                instance.Add(instance.atlasNames[i], instance.sprites[i]);
+            initialized = true;
         }
 
         public static Sprite Get(string atlasName, string spriteName)
         {
-            return null;
+            Dictionary<string, Sprite> atlas;
+            Sprite sprite;
+            return spriteTable.TryGetValue(atlasName, out atlas) && atlas.TryGetValue(spriteName, out sprite) ? sprite : null;
         }
     }
 }

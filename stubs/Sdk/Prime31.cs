@@ -1,4 +1,4 @@
-// Stand-in for the Prime31 Google In-App Billing plugin (Prime31.GoogleIAB and its manager events). Billing is not rebuilt: it answers unpaid — no purchase ever succeeds through it; the player's purchases are those in `purchases`, which only a test fills.
+// Stand-in for the Prime31 Google In-App Billing plugin (Prime31.GoogleIAB and its manager events). Billing is not rebuilt: it answers queries and purchases at the next frame, unpaid — no purchase ever succeeds through it; the player's purchases are those in `purchases`, which only a test fills.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -57,8 +57,12 @@ namespace Prime31
             var skuInfos = new List<GoogleSkuInfo>();
             foreach (string sku in skus)
                 skuInfos.Add(new GoogleSkuInfo { productId = sku });
-            if (GoogleIABManager.queryInventorySucceededEvent != null)
-                GoogleIABManager.queryInventorySucceededEvent(new List<GooglePurchase>(purchases), skuInfos);
+            var owned = new List<GooglePurchase>(purchases);
+            Frames.Post(() =>
+            {
+                if (GoogleIABManager.queryInventorySucceededEvent != null)
+                    GoogleIABManager.queryInventorySucceededEvent(owned, skuInfos);
+            });
         }
 
         /// <summary>
@@ -66,8 +70,11 @@ namespace Prime31
         /// </summary>
         public static void purchaseProduct(string sku, string payload)
         {
-            if (GoogleIABManager.purchaseFailedEvent != null)
-                GoogleIABManager.purchaseFailedEvent("purchase of " + sku + " not paid", 1);
+            Frames.Post(() =>
+            {
+                if (GoogleIABManager.purchaseFailedEvent != null)
+                    GoogleIABManager.purchaseFailedEvent("purchase of " + sku + " not paid", 1);
+            });
         }
 
         public static void consumeProduct(string sku)

@@ -1,4 +1,4 @@
-// Stand-in for the iOS StoreKit plugin's listener (StoreKitEventListener). Billing is not rebuilt: it answers unpaid — it holds no open transaction unless a test adds one.
+// Stand-in for the iOS StoreKit plugin's listener (StoreKitEventListener). Billing is not rebuilt: it answers unpaid — every purchase fails, and it holds no open transaction unless a test adds one.
 using System;
 using System.Collections.Generic;
 
@@ -9,10 +9,22 @@ public static class StoreKitEventListener
     /// </summary>
     public static readonly List<string> openTransactions = new List<string>();
 
+    public static Action<string, string> purchaseSucceededEvent;
+    public static Action<string> purchaseFailedEvent;
+
     /// <summary>
     /// Raised by checkPurchaseInProgress for each open transaction.
     /// </summary>
     public static Action<string> purchaseInProgressEvent;
+
+    /// <summary>
+    /// Unpaid: every purchase fails.
+    /// </summary>
+    public static void purchaseProduct(string productId)
+    {
+        if (purchaseFailedEvent != null)
+            purchaseFailedEvent(productId);
+    }
 
     public static void finishTransaction(string transactionIdentifier)
     {

@@ -183,6 +183,12 @@ namespace UnityEngine
 		public int frequency { get; internal set; } = 44100;
 	}
 
+	// No audio device here: a clip played is not heard.
+	public class AudioSource : Behaviour
+	{
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+	}
+
 	public class TextAsset : Object
 	{
 		readonly byte[] m_Bytes;

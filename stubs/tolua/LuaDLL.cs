@@ -55,11 +55,6 @@ namespace LuaInterface
             return Get(L).ToBoolean(index);
         }
 
-        public static double lua_tonumber(IntPtr L, int index)
-        {
-            return Get(L).ToNumber(index);
-        }
-
         public static string lua_tostring(IntPtr L, int index)
         {
             return Get(L).ToString(index, false);

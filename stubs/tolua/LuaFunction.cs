@@ -38,12 +38,14 @@ namespace LuaInterface
             if (!IsAlive)
                 throw new LuaException("the Lua function is disposed");
             frames.Push(state.lua.GetTop());
+            state.lua.CheckStack(20);
             state.lua.RawGetInteger(LuaRegistry.Index, reference);
             beginning = true;
         }
 
         public void Push(object o)
         {
+            state.lua.CheckStack(4);
             ToLua.Push(state.L, o);
         }
 
@@ -123,23 +125,14 @@ namespace LuaInterface
     }
 
     /// <summary>A Lua table held in the registry (the self of a delegate).</summary>
-    public class LuaTable : IDisposable
+    public class LuaTable
     {
-        internal LuaState state;
         internal int reference;
 
-        internal LuaTable(LuaState state, Lua lua, int stackPos)
+        internal LuaTable(Lua lua, int stackPos)
         {
-            this.state = state;
             lua.PushCopy(stackPos);
             reference = lua.Ref(LuaRegistry.Index);
-        }
-
-        public void Dispose()
-        {
-            if (reference != 0 && state.IsAlive)
-                state.lua.Unref(LuaRegistry.Index, reference);
-            reference = 0;
         }
     }
 

@@ -26,11 +26,6 @@ namespace LuaInterface
             return ToLua.ToObject(L, pos);
         }
 
-        public static object GetNetObject(IntPtr L, int pos, Type type)
-        {
-            return ToLua.CheckObject(L, pos, type);
-        }
-
         public static LuaFunction GetLuaFunction(IntPtr L, int pos)
         {
             return ToLua.CheckLuaFunction(L, pos);

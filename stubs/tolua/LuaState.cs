@@ -186,6 +186,7 @@ return H
             get
             {
                 int top = lua.GetTop();
+                lua.CheckStack(8);
                 lua.PushGlobalTable();
                 foreach (string part in fullPath.Split('.'))
                 {
@@ -205,6 +206,7 @@ return H
             set
             {
                 int top = lua.GetTop();
+                lua.CheckStack(8);
                 string[] parts = fullPath.Split('.');
                 lua.PushGlobalTable();
                 for (int i = 0; i < parts.Length - 1; i++)
@@ -364,7 +366,7 @@ return H
         }
 
         /// <summary>Name of the C# function Lua is running, for error messages.</summary>
-        public static string CurrentFunction
+        internal static string CurrentFunction
         {
             get { return currentFunction; }
         }

@@ -136,7 +136,7 @@ namespace LuaInterface
                 case LuaType.UserData:
                     return LuaState.Get(L).translator.GetObject(L, stackPos);
                 case LuaType.Table:
-                    return new LuaTable(LuaState.Get(L), lua, stackPos);
+                    return new LuaTable(lua, stackPos);
                 case LuaType.Function:
                     return new LuaFunction(LuaState.Get(L), lua, stackPos);
                 default:

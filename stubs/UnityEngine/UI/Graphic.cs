@@ -200,6 +200,8 @@ namespace UnityEngine.UI
 				return;
 			m_VertsDirty = true;
 			CanvasUpdateQueue.QueueGraphic(this);
+			if (m_OnDirtyVertsCallback != null)
+				m_OnDirtyVertsCallback();
 		}
 
 		public virtual void SetMaterialDirty()
@@ -299,6 +301,13 @@ namespace UnityEngine.UI
 					hits.Add(g);
 			}
 			return hits;
+		}
+
+		private Events.UnityAction m_OnDirtyVertsCallback;
+
+		public void RegisterDirtyVerticesCallback(Events.UnityAction action)
+		{
+			m_OnDirtyVertsCallback += action;
 		}
 	}
 
