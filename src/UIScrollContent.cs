@@ -56,7 +56,7 @@ public class UIScrollContent : MonoBehaviour {
 	}
 
 	public int length {
-		get { return maxCount; }
+		get { return Mathf.Abs(maxCount); }
 	}
 
 	private int horizontalMoveCount = 2;//3 - 1

@@ -139,7 +139,7 @@ public class PaymentTests : IDisposable
         lua.DoString(@"
             kochava:Initialize()
             kochava:SetAppGuid('guid1')
-            local e = Kochava.Event.Event('purchase')
+            local e = Kochava.Event('purchase')
             e:set_price(9.99)
             e:set_name('gems')
             kochava:SendEvent(e)
@@ -154,7 +154,7 @@ public class PaymentTests : IDisposable
 
     [Theory]
     [InlineData("kochava:SendEvent()", "invalid arguments to method: KochavaSDK.SendEvent")]
-    [InlineData("Kochava.Event.Event('buy'):set_price('x')", "bad argument #2 to 'Kochava.Event.set_price' (number expected, got string)")]
+    [InlineData("Kochava.Event('buy'):set_price('x')", "bad argument #2 to 'Kochava.Event.set_price' (number expected, got string)")]
     public void WrongKochavaArgumentsGiveTheWrapsLuaError(string chunk, string error)
     {
         lua["kochava"] = new KochavaSDK();

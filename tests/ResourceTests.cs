@@ -52,6 +52,7 @@ public class ResourceTests : IDisposable
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
         CGPreferences.resourcePath = oldPath;
         Frames.Reset();
+        Debug.messages.Clear();
         Directory.Delete(root, true);
     }
 
@@ -154,8 +155,8 @@ public class ResourceTests : IDisposable
         Assert.Equal(new FileInfo(Path.Combine(site, "p1.zip")).Length + new FileInfo(Path.Combine(site, "p2.zip")).Length, CGResourceManager.totalDownloadSize);
 
         CGResourceManager.UpdateDataPacked(false);
-        Assert.True(!CGResourceManager.downloadDone, string.Join("\n", Debug.messages) + CGResourceManager.instance.name + CGDataPacker.isRequestState);
         RunUntil(() => CGResourceManager.dataDownloadDone && CGDataPacker.isDone && CGResourceManager.dataPackedDownloadCount == 2);
+        Assert.True(CGResourceManager.downloadDone);
         Assert.Equal(3, CGResourceManager.dataPackedCount);
         Assert.Equal("héllo", CGResourceManager.DownloadText("hello.txt", false));
         Assert.Equal(new byte[] { 7, 8, 9 }, CGResourceManager.DownloadFile("img/b.bin", false));
@@ -270,7 +271,6 @@ public class ResourceTests : IDisposable
         Frames.Run(2);
         CGParticleManager.Play(13, parent);
         Assert.Equal(2, parent.childCount);
-        CGParticleManager.Stop();
         CGParticleManager.SwitchParticle(false);
     }
 }

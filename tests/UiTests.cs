@@ -22,6 +22,7 @@ public class UiTests : IDisposable
     public void Dispose()
     {
         lua.Dispose();
+        Screen.width = 1280;
         Frames.Reset();
     }
 

@@ -78,6 +78,7 @@ namespace UnityEngine
 			Resources.Clear();
 			QuitRequested = false;
 			Time.ResetClock();
+			lock (Debug.messages) Debug.messages.Clear();
 		}
 	}
 

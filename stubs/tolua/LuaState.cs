@@ -53,6 +53,11 @@ end
 local statics = {
   __index = function(c, k) return find(c, k, c) end,
   __newindex = function(c, k, v) local s = setter(c, k) if s then s(c, v) else rawset(c, k, v) end end,
+  __call = function(c, ...)
+    local new = rawget(c, 'New') or rawget(c, c.__name:match('[^%.]+$'))
+    if not new then error(""class '"" .. c.__name .. ""' has no constructor"", 2) end
+    return new(...)
+  end,
 }
 local H = {}
 function H.newclass(name)
