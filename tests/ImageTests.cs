@@ -10,23 +10,8 @@ using UnityEngine.UI;
 using Xunit;
 
 // J10 image animation, J11 mesh effects, J12 rich text; then their rules.
-public class ImageTests : IDisposable
+public class ImageTests : LuaTest
 {
-    readonly LuaState lua = new LuaState();
-
-    public ImageTests()
-    {
-        Frames.Reset();
-        lua.Start();
-        LuaBinder.Bind(lua);
-    }
-
-    public void Dispose()
-    {
-        lua.Dispose();
-        Frames.Reset();
-    }
-
     static Sprite NamedSprite(string name)
     {
         Sprite s = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f));

@@ -6,23 +6,8 @@ using UnityEngine.Events;
 using Xunit;
 
 // J2 wraps reached from Lua, J3 Lua functions as delegates, J4 DataBuffer; then their error paths.
-public class LuaRuntimeTests : IDisposable
+public class LuaRuntimeTests : LuaTest
 {
-    readonly LuaState lua = new LuaState();
-
-    public LuaRuntimeTests()
-    {
-        Frames.Reset();
-        lua.Start();
-        LuaBinder.Bind(lua);
-    }
-
-    public void Dispose()
-    {
-        lua.Dispose();
-        Frames.Reset();
-    }
-
     [Fact]
     public void LuaCallsTheBoundClasses()
     {

@@ -7,17 +7,11 @@ using UnityEngine;
 using Xunit;
 
 // J21 payments (Google billing, iOS IAP, MyCard, Alipay), J22 Kochava analytics; then their unpaid/paid/missing branches.
-public class PaymentTests : IDisposable
+public class PaymentTests : LuaTest
 {
-    readonly LuaState lua = new LuaState();
-
     public PaymentTests()
     {
-        Frames.Reset();
-        Debug.messages.Clear();
         GoogleIAB.purchases.Clear();
-        lua.Start();
-        LuaBinder.Bind(lua);
         lua.DoString(@"
             log = {}
             local function rec(name)
@@ -28,12 +22,6 @@ public class PaymentTests : IDisposable
                 end
             end
             success, fail, query = rec('success'), rec('fail'), rec('query')");
-    }
-
-    public void Dispose()
-    {
-        lua.Dispose();
-        Frames.Reset();
     }
 
     LuaFunction F(string name)

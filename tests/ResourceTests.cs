@@ -12,19 +12,16 @@ using UnityEngine.UI;
 using Xunit;
 
 // J13 local storage, J14 resource loading and downloads, J15 particles; against a server on 127.0.0.1 serving a temp folder.
-public class ResourceTests : IDisposable
+public class ResourceTests : LuaTest
 {
     readonly string root = Path.Combine(Path.GetTempPath(), "restest-" + Guid.NewGuid().ToString("N"));
     readonly string site;
     readonly HttpListener server = new HttpListener();
     readonly string oldDomain = CGGlueMethod.instance.domain, oldPath = CGPreferences.resourcePath;
-    readonly LuaState lua = new LuaState();
     readonly CGResourceManager manager;
 
     public ResourceTests()
     {
-        Frames.Reset();
-        Debug.messages.Clear();
         site = Directory.CreateDirectory(Path.Combine(root, "site")).FullName;
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(root, "data"));
         CGPreferences.resourcePath = Application.persistentDataPath;
@@ -36,24 +33,20 @@ public class ResourceTests : IDisposable
         server.Start();
         new Thread(Serve) { IsBackground = true }.Start();
         CGGlueMethod.instance.domain = "http://127.0.0.1:" + port + "/";
-        lua.Start();
-        LuaBinder.Bind(lua);
         manager = new GameObject("CGResourceManager").AddComponent<CGResourceManager>();
         manager.logo = new GameObject("logo").AddComponent<RawImage>();
         manager.event_Check = new GameObject("dialog").AddComponent<UIEvent>();
         manager.text_Content = new GameObject("content").AddComponent<Text>();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         server.Stop();
-        lua.Dispose();
         CGGlueMethod.instance.domain = oldDomain;
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
         CGPreferences.resourcePath = oldPath;
-        Frames.Reset();
-        Debug.messages.Clear();
         Directory.Delete(root, true);
+        base.Dispose();
     }
 
     // GET and HEAD serve the site folder (404 when absent); POST answers "posted " + the body.

@@ -7,23 +7,18 @@ using UnityEngine.UI;
 using Xunit;
 
 // J5 panels, J6 widget events, J7 input widgets, J8 scroll lists, J9 tab group; then their rules.
-public class UiTests : IDisposable
+public class UiTests : LuaTest
 {
-    readonly LuaState lua = new LuaState();
-
     public UiTests()
     {
-        Frames.Reset();
         LuaClient.SetMainState(lua);
-        LuaBinder.Bind(lua);
         lua.DoString("L = '' function rec(s) L = L .. s .. ';' end");
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        lua.Dispose();
         Screen.width = 1280;
-        Frames.Reset();
+        base.Dispose();
     }
 
     string Log { get { return (string)lua["L"]; } }
