@@ -26,9 +26,12 @@ public static class ExtensionMethods
         return go.transform as RectTransform;
     }
 
+    /// <summary>
+    /// The RectTransform of t's GameObject; a plain Transform is turned into one.
+    /// </summary>
     public static RectTransform GetRectTransform(this Transform t)
     {
-        return t as RectTransform;
+        return t as RectTransform ?? t.gameObject.AddComponent<RectTransform>();
     }
 
     /// <summary>

@@ -44,7 +44,6 @@ public class GoogleIAP : ICashFlowFunction
         {
             Debug.Log(item);
         }
-        RemoveListener();
         AddListener();
         GoogleIAB.enableLogging(true);
         GoogleIAB.init(parameter[1] as string);

@@ -46,8 +46,6 @@ public class UIPolygon : MaskableGraphic
     protected override void OnPopulateMesh(VertexHelper vh)
     {
         vh.Clear();
-        if (Sides < 3 || VerticesDistances == null || VerticesDistances.Length < Sides)
-            return;
         Size = Mathf.Min(rectTransform.rect.width, rectTransform.rect.height) / 2;
         BackgroundSize = Size;
         BackgroundSides = Sides;

@@ -71,7 +71,7 @@ public class UIScaleTabGroup : MonoBehaviour {
 	public GameObject[] SetTabCount(int count) {
 		currentCount = count;
 		if (baseObject == null) {
-			GameObject obj = new GameObject("baseObject", typeof(RectTransform));
+			GameObject obj = new GameObject("baseObject");
 			objectSize = new Vector2(ScreenAdapter.uiScaleFactorX, ScreenAdapter.uiScaleFactorY);
 			baseObject = obj.transform.GetRectTransform();
 			baseObject.SetParent(transform);
@@ -90,7 +90,7 @@ public class UIScaleTabGroup : MonoBehaviour {
 				continue;
 			}
 
-			GameObject gameObject = new GameObject("obj_" + i, typeof(RectTransform));
+			GameObject gameObject = new GameObject("obj_" + i);
 			gameObject.transform.SetParent(transform, false);
 			float distance = objectSize.x * i + padding.x * i + objectSize.x / 2f;
 			Vector3 objPosition = new Vector3(distance, rectTransform.rect.height / 2f - objectSize.y / 2f);

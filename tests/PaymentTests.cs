@@ -44,8 +44,6 @@ public class PaymentTests : LuaTest
         Frames.Step();
         Assert.Equal("query point2 null nil 0 QueryReceipt o2 nil", Log());
         GoogleIAB.purchases.Clear();
-        CashFlowManager.Init(F("success"), F("fail"), F("query"), new[] { "point1", "point2" }, "key");
-
         CashFlowManager.BuyPoint("point1");
         Frames.Step();
         Assert.EndsWith(";fail", Log());
