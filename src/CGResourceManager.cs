@@ -284,6 +284,7 @@ public class CGResourceManager : MonoBehaviour
     public void LoadLocalResource(string assetName, string lockName, object callback, params object[] args)
     {
         StartCoroutine(DoLoadAsset(assetName, lockName, false));
+        LoadAsset(assetName, lockName, callback, args);
     }
 
     // 載入文字檔

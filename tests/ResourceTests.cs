@@ -127,8 +127,11 @@ public class ResourceTests : LuaTest
         File.WriteAllText(CGResourceManager.GetResourceLocalPath("save/bad.log"), "not base64");
         CGCore.instance.localData = null;
 
-        CGResourceManager.LoadLocalData("player", "save/local.log", null);
+        lua.DoString("got = 0 function cb(a) got = got + 1 end");
+        CGResourceManager.LoadLocalData("player", "save/local.log", lua.GetFunction("cb"));
         Assert.NotNull(CGCore.instance.localData);
+        Frames.Run(3);
+        Assert.Equal(1.0, Convert.ToDouble(lua["got"]));
         CGResourceManager.LoadLocalData("player", "save/none.log", null);
         Assert.Null(CGCore.instance.localData);
         CGResourceManager.LoadLocalData("player", "save/bad.log", null);
