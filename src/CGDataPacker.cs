@@ -26,6 +26,7 @@ public static class CGDataPacker
 
     private static readonly HttpClient http = new HttpClient();
     private static int requests;
+    private static bool newRound = true;
 
     public static string[] GetPackageFiles()
     {
@@ -64,10 +65,14 @@ public static class CGDataPacker
 
     public static void LoadPackage(string packageName, Action onDone)
     {
+        if (newRound)
+            currentDownloadSize = decompressProgress = decompressFileCount = 0;
+        newRound = false;
         accessFiles[packageName] = false;
         CGResourceManager.instance.StartCoroutine(Request(packageName, http.GetByteArrayAsync(GetUrl(packageName)), delegate (byte[] data)
         {
-            Unpack(data);
+            if (!Unpack(packageName, data))
+                return;
             accessFiles[packageName] = true;
             onDone();
         }));
@@ -87,11 +92,10 @@ public static class CGDataPacker
         }));
     }
 
+    // Ends the round of requests: its progress stays readable until the next round's first package.
     public static void SetDownloadUrls(string[] urls)
     {
-        currentDownloadSize = 0;
-        decompressProgress = 0;
-        decompressFileCount = 0;
+        newRound = true;
     }
 
     public static void SetPackageDownloadSizeInfo(Dictionary<string, int> sizes)
@@ -110,7 +114,7 @@ public static class CGDataPacker
             return answer.EnsureSuccessStatusCode().Content.Headers.ContentLength ?? 0;
     }
 
-    // Waits for the server over frames; a failed request is reported and calls nothing back.
+    // Waits for the server over frames; a failed request is reported, shows the LoadDataError dialog and calls nothing back.
     private static IEnumerator Request<T>(string packageName, Task<T> task, Action<T> onAnswer)
     {
         requests++;
@@ -121,29 +125,49 @@ public static class CGDataPacker
         isRequestState = --requests > 0;
         isDone = !isRequestState;
         if (task.IsFaulted)
-            Debug.LogError(string.Format("CGDataPacker {0}: {1}", packageName, task.Exception.InnerException.Message));
+            Fail(packageName, task.Exception.InnerException, CGResourceManager.EState.LoadDataError);
         else
             onAnswer(task.Result);
     }
 
-    private static void Unpack(byte[] data)
+    private static void Fail(string packageName, Exception error, CGResourceManager.EState state)
+    {
+        Debug.LogError(string.Format("CGDataPacker {0}: {1}", packageName, error.Message));
+        CGResourceManager.state = state;
+    }
+
+    // A package that can't be unpacked shows the DepressError dialog, a file that can't be written SaveDataError.
+    private static bool Unpack(string packageName, byte[] data)
     {
         currentDownloadSize += data.Length;
-        using (ZipFile zip = new ZipFile(new MemoryStream(data)))
+        CGResourceManager.EState failure = CGResourceManager.EState.DepressError;
+        try
         {
-            decompressFileCount += (int)zip.Count;
-            foreach (ZipEntry entry in zip)
+            using (ZipFile zip = new ZipFile(new MemoryStream(data)))
             {
-                if (entry.IsFile)
+                decompressFileCount += (int)zip.Count;
+                foreach (ZipEntry entry in zip)
                 {
-                    string path = CGResourceManager.GetResourcePath(entry.Name);
-                    Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    using (Stream input = zip.GetInputStream(entry))
-                    using (FileStream output = File.Create(path))
-                        input.CopyTo(output);
+                    if (entry.IsFile)
+                    {
+                        MemoryStream content = new MemoryStream();
+                        using (Stream input = zip.GetInputStream(entry))
+                            input.CopyTo(content);
+                        failure = CGResourceManager.EState.SaveDataError;
+                        string path = CGResourceManager.GetResourcePath(entry.Name);
+                        Directory.CreateDirectory(Path.GetDirectoryName(path));
+                        File.WriteAllBytes(path, content.ToArray());
+                        failure = CGResourceManager.EState.DepressError;
+                    }
+                    decompressProgress++;
                 }
-                decompressProgress++;
             }
+            return true;
+        }
+        catch (Exception e)
+        {
+            Fail(packageName, e, failure);
+            return false;
         }
     }
 }

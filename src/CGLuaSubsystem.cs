@@ -12,13 +12,16 @@ public class CGLuaSubsystem
     public static CGLuaSubsystem instance = new CGLuaSubsystem();
 
     /// <summary>
-    /// The Lua files the loader can serve.
+    /// The Lua files the loader can serve, as they are when read.
     /// </summary>
-    public static string[] AllFiles = new string[0];
+    public static string[] AllFiles
+    {
+        get { return LuaLoader.folders.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.lua", SearchOption.AllDirectories)).ToArray(); }
+    }
 
+    // AllFiles is read from the folders each time, so there is nothing to take here.
     public void Initialized()
     {
-        AllFiles = LuaLoader.folders.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.lua", SearchOption.AllDirectories)).ToArray();
     }
 
     public void loadLuaGameMain()

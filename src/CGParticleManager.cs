@@ -52,7 +52,7 @@ public class CGParticleManager : MonoBehaviour
 		}
 		GameObject item = GameObject.Instantiate<GameObject>(asset as GameObject);
 		ushort key = ushort.Parse(assetName);
-		CGParticleManager.particleCache.Add(key, item);
+		CGParticleManager.particleCache[key] = item;
 		if (parameters == null)
 		{
 			return;
@@ -83,7 +83,7 @@ public class CGParticleManager : MonoBehaviour
 		}
 		GameObject value = GameObject.Instantiate<GameObject>(asset as GameObject);
 		ushort key = ushort.Parse(assetName);
-		CGParticleManager.particleCache.Add(key, value);
+		CGParticleManager.particleCache[key] = value;
 	}
 
 	public static void PlayLoop(ushort particleId, Transform parent)
@@ -212,7 +212,7 @@ public class CGParticleManager : MonoBehaviour
 		}
 		GameObject value = GameObject.Instantiate<GameObject>(asset as GameObject);
 		ushort key = (ushort)parameters[0];
-		CGParticleManager.particleCache.Add(key, value);
+		CGParticleManager.particleCache[key] = value;
 		CGParticleManager.Play((ushort)parameters[0], (bool)parameters[1], (Transform)parameters[2], (Vector3)parameters[3], (Quaternion)parameters[4], (int)parameters[5], (Vector3[])parameters[6]);
 	}
 

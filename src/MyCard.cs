@@ -29,7 +29,7 @@ public static class MyCard
 
 		public static void StartPay(string iAuthCode, string ObjName, bool sandBoxMode)
 		{
-				if (obj == null)
+				if (obj == null || obj.name != ObjName)
 				{
 						obj = new GameObject(ObjName);
 						obj.AddComponent<MyCardReceiver>();

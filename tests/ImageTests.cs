@@ -128,10 +128,10 @@ public class ImageTests : LuaTest
         lua["poly"] = poly;
         lua.DoString("poly.Sides = 5 poly.VerticesDistances = { 1, 0.5, 1, 0.5, 1 } poly.Thickness = 0");
         float[] d = { 1, .5f, 1, .5f, 1 };
-        foreach (float size in new[] { 100f, 200f })
+        foreach (float size in new[] { 200f, 100f })
         {
             poly.rectTransform.sizeDelta = new Vector2(size, size);
-            poly.Rebuild();
+            Frames.Step();
             for (int i = 0; i < 5; i++)
             {
                 float a = i * 2 * Mathf.PI / 5, r = size / 2 * d[i];

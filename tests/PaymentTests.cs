@@ -104,6 +104,11 @@ public class PaymentTests : LuaTest
         Assert.EndsWith(";success " + paid, Log());
         receiver.PayCancel("{\"ReturnCode\":\"-1\"}");
         Assert.EndsWith(";fail {\"ReturnCode\":\"-1\"}", Log());
+
+        // a later payment under another receiver name reaches Lua too
+        LuaHelper.BuyMyCard("auth2", "CardReceiver2", true);
+        Frames.Step();
+        Assert.Matches(";fail \\{[^;]*not paid[^;]*\\}$", Log());
     }
 
     [Fact]

@@ -37,6 +37,7 @@ public class ResourceTests : LuaTest
         manager.logo = new GameObject("logo").AddComponent<RawImage>();
         manager.event_Check = new GameObject("dialog").AddComponent<UIEvent>();
         manager.text_Content = new GameObject("content").AddComponent<Text>();
+        CGResourceManager.state = CGResourceManager.EState.Normal;
     }
 
     public override void Dispose()
@@ -150,9 +151,13 @@ public class ResourceTests : LuaTest
         RunUntil(() => CGDataPacker.isDone && Time.frameCount > 3);
         Assert.Equal(new FileInfo(Path.Combine(site, "p1.zip")).Length + new FileInfo(Path.Combine(site, "p2.zip")).Length, CGResourceManager.totalDownloadSize);
 
+        CGResourceManager.state = CGResourceManager.EState.Normal;
         CGResourceManager.UpdateDataPacked(false);
         RunUntil(() => CGResourceManager.dataDownloadDone && CGDataPacker.isDone && CGResourceManager.dataPackedDownloadCount == 2);
         Assert.True(CGResourceManager.downloadDone);
+        Assert.Equal(CGResourceManager.totalDownloadSize, CGResourceManager.downloadedSize);
+        Assert.Equal(new[] { 2, 2 }, new[] { CGResourceManager.decompressedCount, CGResourceManager.totalDecompressCount });
+        Assert.Equal("載入資料錯誤，請確定網路連線品質並重新啟動遊戲", manager.text_Content.text);
         Assert.Equal(3, CGResourceManager.dataPackedCount);
         Assert.Equal("héllo", CGResourceManager.DownloadText("hello.txt", false));
         Assert.Equal(new byte[] { 7, 8, 9 }, CGResourceManager.DownloadFile("img/b.bin", false));
@@ -160,6 +165,49 @@ public class ResourceTests : LuaTest
         Assert.False(CGDataPacker.accessFiles["lost"]);
         Assert.Contains(Debug.messages, m => m.Contains("lost") && m.StartsWith("Error"));
         Assert.Null(CGResourceManager.DownloadText("absent.txt", false));
+
+        // a new round starts from zero
+        CGResourceManager.UpdateDataPacked(false, "p1");
+        RunUntil(() => CGDataPacker.isDone && CGResourceManager.dataPackedDownloadCount == 1);
+        Assert.Equal(new FileInfo(Path.Combine(site, "p1.zip")).Length, CGResourceManager.downloadedSize);
+        Assert.Equal(1, CGResourceManager.totalDecompressCount);
+    }
+
+    [Fact]
+    public void PackagesThatCannotBeUnpackedOrWrittenShowTheirDialogs()
+    {
+        File.WriteAllText(Path.Combine(site, "bad.zip"), "not a zip");
+        Zip("deep.zip", "blocked/x.txt", new byte[] { 1 });
+        PutResource("blocked", "a file where a folder goes");
+        foreach (var (package, state, text) in new[] { ("bad", CGResourceManager.EState.DepressError, "解壓縮失敗，請重新啟動遊戲"),
+            ("deep", CGResourceManager.EState.SaveDataError, "儲存資料錯誤，請檢查記憶體空間") })
+        {
+            CGResourceManager.UpdateDataPacked(false, package);
+            RunUntil(() => CGResourceManager.state == state);
+            Assert.Equal(text, manager.text_Content.text);
+            Assert.False(CGDataPacker.accessFiles[package]);
+            Assert.Equal(0, CGResourceManager.dataPackedDownloadCount);
+        }
+    }
+
+    [Fact]
+    public void UpdateLuaScriptsCountsTheLoadingScriptAPackageBrought()
+    {
+        manager.uiLoading = new GameObject("loading");
+        manager.uiResource = new GameObject("resource");
+        manager.logoBG = new GameObject("bg").AddComponent<Image>();
+        manager.loadingSlider = new GameObject("slider").AddComponent<UISlider>();
+        manager.loadingText_Loading = new GameObject("text").AddComponent<Text>();
+        StartTests.NewStart();
+        RunUntil(() => LuaFramework.Main.state == LuaFramework.Main.EState.Complete);
+
+        Zip("scripts.zip", "lua/Loading.lua", Encoding.UTF8.GetBytes("return 1"));
+        CGResourceManager.UpdateDataPacked(false, "scripts");
+        RunUntil(() => CGResourceManager.dataPackedDownloadCount == 1);
+        CGResourceManager.UpdateLuaScripts();
+        RunUntil(() => !manager.uiLoading.activeSelf);
+        Assert.Equal(1f / CGLuaSubsystem.AllFiles.Length, manager.loadingSlider.value);
+        Frames.Quit();
     }
 
     [Fact]
@@ -247,9 +295,10 @@ public class ResourceTests : LuaTest
         Transform parent = new GameObject("parent").transform, other = new GameObject("other").transform;
 
         CGParticleManager.Play(12, parent);
+        CGParticleManager.Play(12, parent);
         CGParticleManager.Play(99, parent);
         Frames.Run(2);
-        Assert.Equal(1, parent.childCount);
+        Assert.Equal(2, parent.childCount);
         GameObject placed = parent.GetChild(0).gameObject;
         Assert.Equal("12", placed.name);
         Assert.Equal(1, placed.transform.childCount);
@@ -263,8 +312,11 @@ public class ResourceTests : LuaTest
         Assert.Equal(1, parent.childCount);
         Assert.NotSame(placed, parent.GetChild(0).gameObject);
 
+        lua.DoString("function loaded() n = (n or 0) + 1 end");
+        CGParticleManager.Load(12, lua.GetFunction("loaded"));
         CGParticleManager.PreLoad(13);
         Frames.Run(2);
+        Assert.Equal(1.0, Convert.ToDouble(lua["n"]));
         CGParticleManager.Play(13, parent);
         Assert.Equal(2, parent.childCount);
         CGParticleManager.SwitchParticle(false);

@@ -11,8 +11,13 @@ public class StartTests
     static void NewMain()
     {
         Frames.Reset();
-        Debug.messages.Clear();
-        // The resource layer is static and initialises once per process; each test starts it anew.
+        NewStart();
+    }
+
+    // Main's stage and the resource layer are static and initialise once per process; each start begins them anew.
+    internal static void NewStart()
+    {
+        typeof(Main).GetProperty("state").GetSetMethod(true).Invoke(null, new object[] { Main.EState.None });
         typeof(CGResourceManager).GetProperty("initialized").GetSetMethod(true).Invoke(null, new object[] { false });
         CGResourceManager.loaded = false;
         new GameObject("Main").AddComponent<Main>();

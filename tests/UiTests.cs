@@ -133,7 +133,10 @@ public class UiTests : LuaTest
             ev:SetListener(15, function(e) rec('submit') end)
             drag:SetListener(13, function(e) rec('begin') end)
             drag:SetListener(14, function(e) rec('end') end)
-            behaviour:AddClick(button, function(go) clicked = go end)");
+            behaviour:AddClick(button, function(go) clicked = go end)
+            ok, err = pcall(behaviour.AddClick, behaviour, button, nil)");
+        Assert.False((bool)lua["ok"]);
+        Assert.Contains("LuaBehaviour.AddClick", (string)lua["err"]);
         UILuaEvent down = null;
         ev.SetListener(EventTriggerType.PointerDown, e => down = e);
         Frames.Step(0.5f);

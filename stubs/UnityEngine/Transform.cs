@@ -118,11 +118,21 @@ namespace UnityEngine
 		Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f);
 		Vector2 m_AnchoredPosition, m_SizeDelta = new Vector2(100f, 100f), m_Pivot = new Vector2(0.5f, 0.5f);
 
-		public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-		public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
+		public Vector2 anchorMin { get { return m_AnchorMin; } set { Resize(() => m_AnchorMin = value); } }
+		public Vector2 anchorMax { get { return m_AnchorMax; } set { Resize(() => m_AnchorMax = value); } }
 		public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { m_AnchoredPosition = value; } }
-		public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
-		public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
+		public Vector2 sizeDelta { get { return m_SizeDelta; } set { Resize(() => m_SizeDelta = value); } }
+		public Vector2 pivot { get { return m_Pivot; } set { Resize(() => m_Pivot = value); } }
+
+		// As Unity, a change of the rect's size sends OnRectTransformDimensionsChange to the object's behaviours (a graphic draws again).
+		void Resize(Action change)
+		{
+			Vector2 before = rect.size;
+			change();
+			if (rect.size != before && m_GameObject != null)
+				foreach (Component c in m_GameObject.m_Components.ToArray())
+					if (c is Behaviour) Messages.Send(c, "OnRectTransformDimensionsChange");
+		}
 		public Vector3 anchoredPosition3D
 		{
 			get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_LocalPosition.z); }
@@ -167,7 +177,7 @@ namespace UnityEngine
 			set
 			{
 				Vector2 offset = value - offsetMin;
-				m_SizeDelta -= offset;
+				Resize(() => m_SizeDelta -= offset);
 				m_AnchoredPosition += Vector2.Scale(offset, Vector2.one - m_Pivot);
 			}
 		}
@@ -177,7 +187,7 @@ namespace UnityEngine
 			set
 			{
 				Vector2 offset = value - offsetMax;
-				m_SizeDelta += offset;
+				Resize(() => m_SizeDelta += offset);
 				m_AnchoredPosition += Vector2.Scale(offset, m_Pivot);
 			}
 		}
@@ -186,15 +196,14 @@ namespace UnityEngine
 		{
 			int i = (int)axis;
 			Vector2 ps = ParentRect.size;
-			m_SizeDelta[i] = size - ps[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
+			Resize(() => m_SizeDelta[i] = size - ps[i] * (m_AnchorMax[i] - m_AnchorMin[i]));
 		}
 		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
 		{
 			int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
 			bool end = edge == Edge.Top || edge == Edge.Right;
 			float anchor = end ? 1f : 0f;
-			m_AnchorMin[i] = anchor; m_AnchorMax[i] = anchor;
-			m_SizeDelta[i] = size;
+			Resize(() => { m_AnchorMin[i] = anchor; m_AnchorMax[i] = anchor; m_SizeDelta[i] = size; });
 			m_AnchoredPosition[i] = end ? -inset - size * (1f - m_Pivot[i]) : inset + size * m_Pivot[i];
 		}
 		public void GetLocalCorners(Vector3[] fourCornersArray)

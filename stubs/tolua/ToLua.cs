@@ -48,8 +48,11 @@ namespace LuaInterface
             return (byte[])CheckObject(L, stackPos, typeof(byte[]));
         }
 
+        /// <summary>A Lua function; a nil raises "function expected", as a table does.</summary>
         public static LuaFunction CheckLuaFunction(IntPtr L, int stackPos)
         {
+            if (LuaDLL.Get(L).IsNoneOrNil(stackPos))
+                LuaDLL.luaL_typerror(L, stackPos, "function");
             return (LuaFunction)CheckObject(L, stackPos, typeof(LuaFunction));
         }
 
