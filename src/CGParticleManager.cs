@@ -7,7 +7,11 @@ public class CGParticleManager : MonoBehaviour
 {
 	private void OnDestroy()
 	{
-		CGParticleManager.particleTable[this.particleId].Remove(this);
+		List<CGParticleManager> list;
+		if (CGParticleManager.particleTable.TryGetValue(this.particleId, out list))
+		{
+			list.Remove(this);
+		}
 	}
 
 	public static GameObject particleRoot
@@ -30,7 +34,7 @@ public class CGParticleManager : MonoBehaviour
 		}
 		if (!enable)
 		{
-			CGParticleManager.Stop(0);
+			CGParticleManager.Stop();
 		}
 		CGParticleManager.enableParticle = enable;
 		Debug.LogError("==============>enable =" + CGParticleManager.enableParticle.ToString());
@@ -111,6 +115,7 @@ public class CGParticleManager : MonoBehaviour
 				for (int i = list.Count - 1; i >= 0; i--)
 				{
 					CGParticleManager.Stop(list[i].particleId);
+					GameObject.Destroy(list[i].gameObject);
 				}
 			}
 		}

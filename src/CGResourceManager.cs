@@ -791,7 +791,11 @@ public class CGResourceManager : MonoBehaviour
 
 
         if (bytes == null)
+        {
+            callbackFun.Call();
+            callbackFun.Dispose();
             yield break;
+        }
         bool isOSX = (CGPreferences.platformText == "IOS");
         if (isOSX)
             bytes = CGRetailEncryptUtils.CGIOSImageEncryption.DecryptImage(bytes);
@@ -905,7 +909,7 @@ public class CGResourceManager : MonoBehaviour
             byte[] data = CGCrypt.Decrypt(Convert.FromBase64String(encrypted));
 
             using (StreamWriter wr = new StreamWriter(fullPath, false))
-                wr.Write(Convert.ToBase64String(data));
+                wr.Write(Convert.ToBase64String(CGCrypt.Encrypt(data)));
 
             File.Delete(xmlPath);
         }

@@ -115,6 +115,9 @@ public class ResourceTests : LuaTest
         Assert.Equal(bytes, CGResourceManager.ReadByte("save/b"));
         Assert.NotEqual(bytes, File.ReadAllBytes(CGResourceManager.GetResourceLocalPath("save/b.dat")));
 
+        File.WriteAllText(CGResourceManager.GetResourceLocalPath("save/old.xml"), Convert.ToBase64String(CGCrypt.Encrypt(Encoding.UTF8.GetBytes("old"))));
+        Assert.Equal("old", CGResourceManager.ReadText("save/old"));
+
         CGResourceManager.RemoveFile("save/a");
         Assert.Null(CGResourceManager.ReadText("save/a"));
         Assert.Null(CGResourceManager.ReadText("nowhere/a"));
@@ -319,6 +322,11 @@ public class ResourceTests : LuaTest
         Assert.Equal(1.0, Convert.ToDouble(lua["n"]));
         CGParticleManager.Play(13, parent);
         Assert.Equal(2, parent.childCount);
+        CGParticleManager.SwitchParticle(false);
+        Assert.Equal(0, parent.childCount + other.childCount);
+        CGParticleManager.SwitchParticle(true);
+        CGParticleManager.Play(12, parent);
+        Assert.Equal(1, parent.childCount);
         CGParticleManager.SwitchParticle(false);
     }
 }

@@ -241,10 +241,13 @@ public class RuntimeTests
         LuaHelper.InitNotification();
         LuaHelper.InitNotification();
         Assert.Equal(registered + 1, NotificationServices.registerCount);
-        LuaHelper.AddNotifications(60, "title", "sub", "body");
-        Assert.Equal("body", AlarmClock.alarms.Last().content);
         LuaHelper.ClearAllNotifications("n");
         Assert.Equal("Error: nothing to notify", Debug.messages.Last());
+        LuaHelper.AddNotifications(60, "title", "sub", "body");
+        Assert.Equal("body", AlarmClock.alarms.Last().content);
+        int cancelled = NotificationServices.cancelledIndices.Count;
+        LuaHelper.ClearAllNotifications("n");
+        Assert.Equal(cancelled + 1, NotificationServices.cancelledIndices.Count);
     }
 
     [Fact]

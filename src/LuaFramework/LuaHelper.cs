@@ -250,7 +250,7 @@ namespace LuaFramework {
 
         //long 类型转为string
         public static string Int64ToString (byte[] bytes) {
-            byte[] bytesTemp = bytes;
+            byte[] bytesTemp = (byte[])bytes.Clone();
             Array.Reverse (bytesTemp);
             long i = BitConverter.ToInt64 (bytesTemp, 0);
 
@@ -528,6 +528,9 @@ namespace LuaFramework {
             var localNotification = new LocalNotification(dt, title, content);
             localNotification.SetNotificationData(NotificationType.Sound, 1, subtitle);
             AlarmClock.Alarm(secondsFromNow, title, content, true);
+            if (notificationIndex == null)
+                notificationIndex = new List<int>();
+            notificationIndex.Add(notificationIndex.Count);
         }
 
         #endregion
