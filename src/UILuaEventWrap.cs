@@ -15,7 +15,7 @@ public class UILuaEventWrap
 		L.RegFunction("PlayAudio", new LuaCSFunction(UILuaEventWrap.PlayAudio));
 		L.RegFunction("StartScale", new LuaCSFunction(UILuaEventWrap.StartScale));
 		L.RegFunction("EndScale", new LuaCSFunction(UILuaEventWrap.EndScale));
-		L.RegFunction("op_Equality", new LuaCSFunction(UILuaEventWrap.op_Equality));
+		L.RegFunction("__eq", new LuaCSFunction(UILuaEventWrap.op_Equality));
 		L.RegVar("latestEventTime", new LuaCSFunction(UILuaEventWrap.get_latestEventTime), new LuaCSFunction(UILuaEventWrap.set_latestEventTime));
 		L.RegVar("clickAudioPath", new LuaCSFunction(UILuaEventWrap.get_clickAudioPath), new LuaCSFunction(UILuaEventWrap.set_clickAudioPath));
 		L.RegVar("clickScale", new LuaCSFunction(UILuaEventWrap.get_clickScale), new LuaCSFunction(UILuaEventWrap.set_clickScale));

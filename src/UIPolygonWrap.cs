@@ -9,7 +9,7 @@ public class UIPolygonWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(UIPolygon), typeof(Graphic), null);
-		L.RegFunction("op_Equality", new LuaCSFunction(UIPolygonWrap.op_Equality));
+		L.RegFunction("__eq", new LuaCSFunction(UIPolygonWrap.op_Equality));
 		L.RegVar("Thickness", new LuaCSFunction(UIPolygonWrap.get_Thickness), new LuaCSFunction(UIPolygonWrap.set_Thickness));
 		L.RegVar("Sides", new LuaCSFunction(UIPolygonWrap.get_Sides), new LuaCSFunction(UIPolygonWrap.set_Sides));
 		L.RegVar("Rotation", new LuaCSFunction(UIPolygonWrap.get_Rotation), new LuaCSFunction(UIPolygonWrap.set_Rotation));

@@ -9,7 +9,7 @@ public class UIRawImageRaycastMaskWrap
 	{
 		L.BeginClass(typeof(UIRawImageRaycastMask), typeof(MonoBehaviour), null);
 		L.RegFunction("IsRaycastLocationValid", new LuaCSFunction(UIRawImageRaycastMaskWrap.IsRaycastLocationValid));
-		L.RegFunction("op_Equality", new LuaCSFunction(UIRawImageRaycastMaskWrap.op_Equality));
+		L.RegFunction("__eq", new LuaCSFunction(UIRawImageRaycastMaskWrap.op_Equality));
 		L.EndClass();
 	}
 

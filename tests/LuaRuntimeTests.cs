@@ -79,6 +79,7 @@ public class LuaRuntimeTests : LuaTest
             c:Seek(-4, 2) assert(c:ReadInt32() == 7)
             c:Seek(1, 0) assert(c:ReadByte() == 200)
             c:Clear() assert(c.length == 0)
+            local d = DataBuffer.New() d:WriteInt64(9007199254740993) assert(d:ReadInt64() == 9007199254740993)
             Big5, Unicode = DataBuffer.BIG5Encoding, DataBuffer.UnicodeEncoding");
         var big5 = (Encoding)lua["Big5"];
         Assert.Equal(950, big5.CodePage);

@@ -81,6 +81,15 @@ namespace LuaInterface
             return d.Value;
         }
 
+        /// <summary>A Lua integer exactly, a float truncated toward zero as luaL_checknumber gives it.</summary>
+        public static long tolua_checkint64(IntPtr L, int n)
+        {
+            Lua lua = Get(L);
+            if (lua.IsInteger(n))
+                return lua.ToInteger(n);
+            return (long)luaL_checknumber(L, n);
+        }
+
         public static void luaL_traceback(IntPtr L, IntPtr L1, string msg, int level)
         {
             Get(L).Traceback(Get(L1), msg, level);
