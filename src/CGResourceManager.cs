@@ -577,6 +577,7 @@ public class CGResourceManager : MonoBehaviour
     {
         dataPackedDownloadCount = 0;
         dataPackedCount = 0;
+        dataDownloadDone = false;
 
         string[] dataArray;
 

@@ -38,6 +38,7 @@ public class ResourceTests : LuaTest
         manager.event_Check = new GameObject("dialog").AddComponent<UIEvent>();
         manager.text_Content = new GameObject("content").AddComponent<Text>();
         CGResourceManager.state = CGResourceManager.EState.Normal;
+        CGDataPacker.SetDownloadUrls(null); // a round that an earlier test cut short
     }
 
     public override void Dispose()
@@ -171,6 +172,7 @@ public class ResourceTests : LuaTest
 
         // a new round starts from zero
         CGResourceManager.UpdateDataPacked(false, "p1");
+        Assert.False(CGResourceManager.dataDownloadDone);
         RunUntil(() => CGDataPacker.isDone && CGResourceManager.dataPackedDownloadCount == 1);
         Assert.Equal(new FileInfo(Path.Combine(site, "p1.zip")).Length, CGResourceManager.downloadedSize);
         Assert.Equal(1, CGResourceManager.totalDecompressCount);
