@@ -13,7 +13,7 @@ public class UIRawImageExWrap
 		L.RegFunction("StopChangeTexture", new LuaCSFunction(UIRawImageExWrap.StopChangeTexture));
 		L.RegFunction("ChangeTexture", new LuaCSFunction(UIRawImageExWrap.ChangeTexture));
 		L.RegFunction("ChangeOrder", new LuaCSFunction(UIRawImageExWrap.ChangeOrder));
-		L.RegFunction("op_Equality", new LuaCSFunction(UIRawImageExWrap.op_Equality));
+		L.RegFunction("__eq", new LuaCSFunction(UIRawImageExWrap.op_Equality));
 		L.RegVar("isContinued", new LuaCSFunction(UIRawImageExWrap.get_isContinued), new LuaCSFunction(UIRawImageExWrap.set_isContinued));
 		L.RegVar("TextureCount", new LuaCSFunction(UIRawImageExWrap.get_TextureCount), new LuaCSFunction(UIRawImageExWrap.set_TextureCount));
 		L.RegVar("changeInterval", new LuaCSFunction(UIRawImageExWrap.get_changeInterval), new LuaCSFunction(UIRawImageExWrap.set_changeInterval));

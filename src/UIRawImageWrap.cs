@@ -14,7 +14,7 @@ public class UIRawImageWrap
 		L.RegFunction("ClearUV", new LuaCSFunction(UIRawImageWrap.ClearUV));
 		L.RegFunction("ChangeUV", new LuaCSFunction(UIRawImageWrap.ChangeUV));
 		L.RegFunction("ChangeOrder", new LuaCSFunction(UIRawImageWrap.ChangeOrder));
-		L.RegFunction("op_Equality", new LuaCSFunction(UIRawImageWrap.op_Equality));
+		L.RegFunction("__eq", new LuaCSFunction(UIRawImageWrap.op_Equality));
 		L.RegVar("shiftUV", new LuaCSFunction(UIRawImageWrap.get_shiftUV), new LuaCSFunction(UIRawImageWrap.set_shiftUV));
 		L.RegVar("shiftCount", new LuaCSFunction(UIRawImageWrap.get_shiftCount), new LuaCSFunction(UIRawImageWrap.set_shiftCount));
 		L.RegVar("shiftInterval", new LuaCSFunction(UIRawImageWrap.get_shiftInterval), new LuaCSFunction(UIRawImageWrap.set_shiftInterval));
