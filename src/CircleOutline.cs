@@ -59,6 +59,7 @@ public class CircleOutline : ModifiedShadow
         int circleCount = this.m_circleCount;
         int firstSample = this.m_firstSample;
         int sampleIncrement = this.m_sampleIncrement;
+        int vertexCount = verts.Count;
 
         // Check for positive circleCount and that there already was at least one vertex in the verts buffer when it was handed off to the effects component.
         if (circleCount > 0 && verts.Count > 0)
@@ -83,9 +84,9 @@ public class CircleOutline : ModifiedShadow
                 Vector2 newOffset = distance * Mathf.Cos(sampleRad) * new Vector2(effectDistance4Directions.x, 0) +
                     distance * Mathf.Sin(sampleRad) * new Vector2(0, effectDistance4Directions.y);
 
-                // verts.Count is read on every call, so each pass also copies earlier shadows, and
-                // N vertices become N·2^circleCount.
-                ApplyShadowZeroAlloc(verts, effectColor, 0, verts.Count, newOffset.x, newOffset.y);
+                // Each pass shadows only the last vertexCount vertices, the copy of the original that
+                // the previous pass appended, so N vertices become N·(circleCount + 1).
+                ApplyShadowZeroAlloc(verts, effectColor, verts.Count - vertexCount, verts.Count, newOffset.x, newOffset.y);
             }
         }
     }

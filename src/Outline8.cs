@@ -12,17 +12,17 @@
 			if (!IsActive())
 				return;
 
-			// count is read once, so every pass covers the first count vertices and not the ones
-			// that earlier passes appended.
+			// Each pass shadows the last count vertices, the copy of the original that the previous
+			// pass appended, so every shadow lies one offset away and the original ends up last.
 			int count = verts.Count;
 			
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, effectDistance.x, effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, effectDistance.x, -effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, -effectDistance.x, effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, -effectDistance.x, -effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, 0, effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, 0, -effectDistance.y);
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, effectDistance.x, 0 );
-			ApplyShadowZeroAlloc(verts, effectColor, 0, count, -effectDistance.x, 0 );
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, effectDistance.x, effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, effectDistance.x, -effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, -effectDistance.x, effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, -effectDistance.x, -effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, 0, effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, 0, -effectDistance.y);
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, effectDistance.x, 0 );
+			ApplyShadowZeroAlloc(verts, effectColor, verts.Count - count, verts.Count, -effectDistance.x, 0 );
 		}
 	}

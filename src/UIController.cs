@@ -577,8 +577,10 @@ public class UIController : Base
     /// <param name="args">Arguments.</param>
     public bool Open(params object[] args)
     {
-        // Always returns true. Opening again while already open calls onOpen again.
+        // Always returns true. Opening again while already open calls onOpen again, and a pending
+        // fade-out is cancelled.
         this.gameObject.SetActive(true);
+        this.fadeOutTime = 0;
 
         Math3d.SetLayer(this.gameObject, LayerMask.NameToLayer(ECSManager.framework.uiLayerName));
 
@@ -758,7 +760,7 @@ public class UIController : Base
                         }
 
                         // An empty atlasName resets the style: Images drop their material, and
-                        // RawImages go back to the Sprite/Default shader.
+                        // RawImages with a material of their own go back to the Sprite/Default shader.
                         if (atlasName.Length == 0)
                         {
                             image.material = null;
@@ -766,7 +768,10 @@ public class UIController : Base
                         else
                         {
                             // Shader.Find returns null when no shader of that name is included in
-                            // the build.
+                            // the build. An image without its own material gets a copy of the
+                            // shared default one first.
+                            if (image.material == image.defaultMaterial)
+                                image.material = new Material(image.material);
                             image.material.shader = Shader.Find("Sprite/" + atlasName);
                         }
                     }
@@ -785,13 +790,15 @@ public class UIController : Base
                         if (atlasName.Length == 0)
                         {
                             Material m = image.material;
-                            if (m)
+                            if (m && m != image.defaultMaterial)
                             {
                                 m.shader = Shader.Find("Sprite/Default");
                             }
                         }
                         else
                         {
+                            if (image.material == image.defaultMaterial)
+                                image.material = new Material(image.material);
                             image.material.shader = Shader.Find("Sprite/" + atlasName);
                         }
                     }

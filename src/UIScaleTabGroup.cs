@@ -70,13 +70,13 @@ public class UIScaleTabGroup : MonoBehaviour {
 
 	public GameObject[] SetTabCount(int count) {
 		currentCount = count;
+		objectSize = new Vector2(ScreenAdapter.uiScaleFactorX, ScreenAdapter.uiScaleFactorY);
 		if (baseObject == null) {
 			GameObject obj = new GameObject("baseObject");
-			objectSize = new Vector2(ScreenAdapter.uiScaleFactorX, ScreenAdapter.uiScaleFactorY);
 			baseObject = obj.transform.GetRectTransform();
 			baseObject.SetParent(transform);
 			baseObject.sizeDelta = objectSize;
-			baseObject.localScale = Vector3.one;
+			baseObject.localScale = Vector3.zero;
 		}
 
 		if (objects == null) {

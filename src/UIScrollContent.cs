@@ -132,6 +132,11 @@ public class UIScrollContent : MonoBehaviour {
 			verticalCount = Mathf.RoundToInt(anchoredPosition.y / (scrollItem.rect.height + spacing.y)) + verticalMoveCount;
 
 			int temp = (horizontal ? (horizontalCount + 1) : (verticalCount + 1));
+			if (scrollItems != null) {
+				foreach (RectTransform item in scrollItems) {
+					Destroy(item.gameObject);
+				}
+			}
 			GameObject[] gameObjects = new GameObject[temp];
 			for (int i = 0; i < temp; i++) {
 				gameObjects[i] = Instantiate(scrollItem.gameObject);
@@ -145,6 +150,7 @@ public class UIScrollContent : MonoBehaviour {
 				rectTransforms[i].anchorMax = Vector2.up;
 				rectTransforms[i].anchorMin = Vector2.up;
 			}
+			scrollItems = new List<RectTransform>(rectTransforms);
 			onInitialize?.Invoke(rectTransforms);
 			UpdateContent(false, rootDataIndex);
 			UpdatePosition(false, true);
@@ -163,7 +169,7 @@ public class UIScrollContent : MonoBehaviour {
 	}
 
 	public void Refresh() {
-		Refresh(horizontal ? this.maxCount : -this.maxCount);
+		Refresh(horizontal ? length : -length);
 	}
 
 	public void Refresh(int maxCount) {
@@ -188,7 +194,7 @@ public class UIScrollContent : MonoBehaviour {
 				scrollItem.anchoredPosition = new Vector2(horizontal ? index * (-this.scrollItem.rect.width - spacing.x) : 0, vertical ? index * (-this.scrollItem.rect.height - spacing.y) : 0);
 			}
 			if (onItemChange != null) {
-				flag |= onItemChange(dataIndex, index);
+				flag |= onItemChange(index, i);
 			}
 			index++;
 		}
@@ -205,8 +211,8 @@ public class UIScrollContent : MonoBehaviour {
 		}
 		var position = scrollRect.content.position;
 
-		horizontalMoveCount = horizontalCount - 1;
-		verticalMoveCount = verticalCount - 1;
+		int horizontalMoveCount = horizontalCount - 1;
+		int verticalMoveCount = verticalCount - 1;
 
 		if (horizontal) {
 			if (reversX == -1) {

@@ -231,8 +231,8 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
     }
 
     /// <summary>
-    /// The page is clamped to 0..maxPage. Update then lerps from the position set below toward
-    /// currentPagePosition.
+    /// The page is clamped to 0..maxPage. The content is placed on currentPagePosition below, and
+    /// Update then ends the snap there.
     /// </summary>
     private void SetCurrentPage(int page) {
         this.currentPage = Mathf.Clamp(page, 0, this.maxPage);
@@ -242,9 +242,9 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
 
         //将滚动页面向左移动
         if (OnePageClosePoint)
-            scrollContent.localPosition = new Vector2(-currentPage * -this.pageSize, scrollContent.localPosition.y);
+            scrollContent.localPosition = new Vector2(-currentPage * this.pageSize, scrollContent.localPosition.y);
         else
-            scrollContent.localPosition = new Vector2(Mathf.Abs(-currentPage * -this.pageSize), scrollContent.localPosition.y);
+            scrollContent.localPosition = new Vector2(-Mathf.Abs(-currentPage * -this.pageSize), scrollContent.localPosition.y);
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ public class UITextBestFit : BaseMeshEffect {
         }
 
         if (text.text.Length > charecterLimit) {
-            var fontsize = 150 / text.text.Length * (charecterLimit - 3);
+            var fontsize = 48 * charecterLimit / text.text.Length;
             text.fontSize = fontsize;
         } else {
             text.fontSize = 48;

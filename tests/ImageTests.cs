@@ -68,6 +68,10 @@ public class ImageTests : LuaTest
             Assert.Equal(new[] { "fire0", "fire1", "fire2" }, names);
             Assert.Equal(1.0, Convert.ToDouble(lua["ends"]));
             Assert.False(img.isContinued);
+            lua.DoString("img:ContinuedPlay('fire', 0, 3, 0.1, 1)");
+            Frames.RunFor(1f);
+            Assert.Equal(2.0, Convert.ToDouble(lua["ends"]));
+            Assert.False(img.isContinued);
         }
         finally
         {
@@ -105,13 +109,23 @@ public class ImageTests : LuaTest
     {
         Text text = new GameObject("t").AddComponent<Text>();
         text.text = "ab";
+        text.Rebuild();
+        List<UIVertex> plain = text.lastIndices.ConvertAll(i => text.lastVertices[i]);
+        // Each shadow lies one effectDistance from the text, and the text itself comes last, over them.
+        Action<int> outlined = shadows =>
+        {
+            Assert.Equal((shadows + 1) * 12, text.lastVertices.Count);
+            Assert.Equal(plain, text.lastVertices.GetRange(shadows * 12, 12));
+            for (int i = 0; i < shadows * 12; i++)
+                Assert.InRange(Vector3.Distance(text.lastVertices[i].position, plain[i % 12].position), 0.9f, 1.5f);
+        };
         text.gameObject.AddComponent<Outline8>();
         text.Rebuild();
-        Assert.Equal(9 * 12, text.lastVertices.Count);
+        outlined(8);
         UnityEngine.Object.DestroyImmediate(text.GetComponent<Outline8>());
         text.gameObject.AddComponent<CircleOutline>().circleCount = 3;
         text.Rebuild();
-        Assert.Equal(12 * 8, text.lastVertices.Count);
+        outlined(3);
 
         Image image = new GameObject("g").AddComponent<Image>();
         lua["fx"] = image.gameObject.AddComponent<UiEffect_GradientColor>();
@@ -119,6 +133,20 @@ public class ImageTests : LuaTest
         Frames.Step();
         foreach (UIVertex v in image.lastVertices)
             Assert.Equal(v.position.y > 0 ? new Color32(255, 0, 0, 255) : new Color32(0, 0, 255, 255), v.color);
+    }
+
+    [Fact]
+    public void BestFitShrinksTextOverItsLimit()
+    {
+        Text text = new GameObject("fit").AddComponent<UITextBestFit>().GetComponent<Text>();
+        int size = 49;
+        foreach (string s in new[] { "12345678", "123456789", "123456789012345" })
+        {
+            text.text = s;
+            Frames.Step();
+            Assert.InRange(text.fontSize, 1, size - 1);
+            size = text.fontSize;
+        }
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
@@ -95,6 +96,16 @@ public class UiTests : LuaTest
         ui.Hide(true);
         Assert.False(ui.gameObject.activeSelf);
         Assert.Equal("visible true;faded;hide false;hide true;", Log);
+
+        // A style restyles the panel's "i#" images, not the default material every graphic shares.
+        ui.Hide(false);
+        var icon = Child<Image>(ui.canvases[0].gameObject, "i#Icon");
+        var photo = Child<RawImage>(ui.canvases[0].gameObject, "i#Photo");
+        ui.ChangeStyle("");
+        ui.ChangeStyle("Gold");
+        Assert.Equal("Sprite/Gold", icon.material.shader.name);
+        Assert.Equal("Sprite/Gold", photo.material.shader.name);
+        Assert.Equal("UI/Default", ui.images[0].material.shader.name);
     }
 
     [Fact]
@@ -114,6 +125,15 @@ public class UiTests : LuaTest
         Assert.True(ui.gameObject.activeSelf);
         Frames.RunFor(0.2f);
         Assert.False(ui.gameObject.activeSelf);
+
+        // Opening again during a fade-out cancels it.
+        ui.Open();
+        Frames.Step();
+        ui.Close();
+        Frames.RunFor(0.1f);
+        ui.Open();
+        Frames.RunFor(0.4f);
+        Assert.True(ui.gameObject.activeSelf);
         Assert.DoesNotContain(Debug.messages, m => m.StartsWith("Error") || m.StartsWith("Exception"));
     }
 
@@ -202,6 +222,9 @@ public class UiTests : LuaTest
         drop.AddListener(lua.GetFunction("onDrop"));
         drop.AddListener(lua.GetFunction("onDrop"));
         drop.value = 2;
+        Send(drop, ExecuteEvents.pointerClickHandler);
+        ExecuteEvents.Execute(drop.gameObject, new BaseEventData(EventSystem.current), ExecuteEvents.cancelHandler);
+        Assert.Equal(0, drop.transform.childCount);
         var input = Child<UIInputField>(null, "Name");
         input.onChangeEvent = true;
         input.parameter = "p";
@@ -227,11 +250,21 @@ public class UiTests : LuaTest
         Rect("Item", Rect("Content", view, 100, 1000), 100, 100);
         var list = view.gameObject.AddComponent<UIScrollContent>();
         int items = 0, changes = 0, root = 0;
-        list.onInitialize = rows => items = rows.Length;
-        list.onItemChange = (d, i) => { changes++; return true; };
+        var shown = new SortedDictionary<int, int>();
+        list.onInitialize = rows => { items = rows.Length; shown.Clear(); };
+        list.onItemChange = (d, i) => { changes++; shown[i] = d; return true; };
         list.onRootChange = d => root = d;
         list.Reset(-10);
-        Assert.Equal(3, items);
+        // Each row gets its own data, and a refresh keeps the list vertical with the same rows.
+        for (int pass = 0; pass < 3; pass++)
+        {
+            Assert.Equal(3, items);
+            Assert.Equal(new[] { 0, 1, 2 }, shown.Keys);
+            Assert.Equal(3, new HashSet<int>(shown.Values).Count);
+            Assert.Equal(4, view.GetChild(0).childCount);
+            Assert.True(view.GetComponent<ScrollRect>().vertical);
+            list.Refresh();
+        }
         changes = 0;
         Send(list, ExecuteEvents.beginDragHandler);
         ExecuteEvents.Execute(view.gameObject, new PointerEventData(EventSystem.current) { position = new Vector2(0, 120) }, ExecuteEvents.dragHandler);
@@ -261,6 +294,7 @@ public class UiTests : LuaTest
             Send(view, ExecuteEvents.beginDragHandler);
             Send(view, ExecuteEvents.dragHandler, dx);
             Send(view, ExecuteEvents.endDragHandler, dx);
+            Assert.InRange(content.localPosition.x, -600, 0);
             Frames.Run(60);
             Assert.Equal(expected, content.localPosition.x);
         };
@@ -283,7 +317,6 @@ public class UiTests : LuaTest
         var tabs = group.SetTabCount(3);
         Assert.Equal(3, tabs.Length);
         Assert.Equal(new Vector2(2, 1), tabs[2].GetComponent<RectTransform>().sizeDelta);
-        group.baseObject.localScale = Vector3.zero;
         group.Show();
         Frames.Step();
         float early = tabs[0].transform.localScale.x;
@@ -292,5 +325,10 @@ public class UiTests : LuaTest
         Assert.InRange(tabs[0].transform.localScale.x, early, 0.9f);
         Frames.RunFor(0.3f);
         Assert.Equal(Vector3.one, tabs[2].transform.localScale);
+
+        // A base object set before SetTabCount still gives the tabs their size.
+        var framed = Child<UIScaleTabGroup>(null, "Framed");
+        framed.baseObject = Rect("Base", framed.transform, 10, 10);
+        Assert.Equal(new Vector2(2, 1), framed.SetTabCount(1)[0].GetComponent<RectTransform>().sizeDelta);
     }
 }
