@@ -25,9 +25,8 @@ public class CGHttp {
 				return response.StatusCode == HttpStatusCode.OK ? new StreamReader(response.GetResponseStream()).ReadToEnd() : null;
 			}
 		}
-		catch (Exception e)
+		catch (Exception)
 		{
-			string err = e.Message;
 			return null;
 		}
 	}
@@ -42,9 +41,8 @@ public class CGHttp {
 				return client.DownloadString(url);
 			}
 		}
-		catch (System.Exception e)
+		catch (System.Exception)
 		{
-			string err = e.Message;
 			return null;
 		}
 	}
