@@ -138,7 +138,7 @@ public class CGResourceManager : MonoBehaviour
     #endregion
     private static void ShowErrorMsg(string errorMsg)
     {
-        ShowMessage(errorMsg, (LuaFunction)null);
+        ShowMessage(errorMsg, null);
 
         initialized = false;
         resourceVersion = null;
@@ -770,7 +770,7 @@ public class CGResourceManager : MonoBehaviour
         a.name = fileName;
         a.DontDestroyOnLoad(true);
 
-        return (Texture)a;
+        return a;
     }
 
     public static void LoadTexture(string fileName, LuaInterface.LuaFunction callbackFun)

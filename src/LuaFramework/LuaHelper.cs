@@ -213,7 +213,7 @@ namespace LuaFramework {
         }
 
         public static double GetTotalSeconds (TimeSpan timeSpan) {
-            return (double) timeSpan.TotalSeconds;
+            return timeSpan.TotalSeconds;
         }
 
         public static Encoding GetEncoding (int codepage) {
