@@ -381,13 +381,13 @@ public partial class Coroutines : MonoBehaviour {
         }
 
         // 末尾的协程移到空出的位置
-        internal void Remove(CoroutineInfo cex)
+        internal void Remove(CoroutineInfo coroutineInfo)
         {
-            if (!Exist(cex))
+            if (!Exist(coroutineInfo))
                 return;
             CoroutineInfo last = coroutineInfos[--count];
-            coroutineInfos[cex.index] = last;
-            last.index = cex.index;
+            coroutineInfos[coroutineInfo.index] = last;
+            last.index = coroutineInfo.index;
             coroutineInfos[count] = null;
         }
 
