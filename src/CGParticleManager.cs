@@ -153,8 +153,8 @@ public class CGParticleManager : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject;
-		if (!CGParticleManager.particleCache.TryGetValue(particleId, out gameObject))
+		GameObject particlePrefab;
+		if (!CGParticleManager.particleCache.TryGetValue(particleId, out particlePrefab))
 		{
 			PackageManager.LoadAsset(particleId.ToString(), "", new PackageManager.LoadAssetCallback(CGParticleManager.ParticleLoadCallback), new object[]
 			{
@@ -176,10 +176,10 @@ public class CGParticleManager : MonoBehaviour
 			{
 				while (enumerator.MoveNext())
 				{
-					CGParticleManager cgparticleManager2 = enumerator.Current;
-					if (!cgparticleManager2.gameObject.activeSelf)
+					CGParticleManager particle = enumerator.Current;
+					if (!particle.gameObject.activeSelf)
 					{
-						cgparticleManager = cgparticleManager2;
+						cgparticleManager = particle;
 						cgparticleManager.transform.SetParent(parent);
 						cgparticleManager.transform.localPosition = position;
 						cgparticleManager.transform.localRotation = rotation;
@@ -202,10 +202,10 @@ public class CGParticleManager : MonoBehaviour
 		cgparticleManager.transform.SetParent(parent);
 		cgparticleManager.transform.localPosition = position;
 		cgparticleManager.transform.localRotation = rotation;
-		GameObject gameObject2 = GameObject.Instantiate<GameObject>(gameObject);
-		gameObject2.transform.SetParent(cgparticleManager.transform);
-		gameObject2.transform.localPosition = Vector3.zero;
-		gameObject2.transform.localRotation = Quaternion.identity;
+		GameObject particleObject = GameObject.Instantiate<GameObject>(particlePrefab);
+		particleObject.transform.SetParent(cgparticleManager.transform);
+		particleObject.transform.localPosition = Vector3.zero;
+		particleObject.transform.localRotation = Quaternion.identity;
 		list.Add(cgparticleManager);
 	}
 
