@@ -132,7 +132,7 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
         // Matches come from SourceText as it was before the loop, so stored indices refer to that
         // text, not to the text after earlier removals. Replace affects every identical tag.
         foreach (Match match in REGEX_URL.Matches(SourceText)) {
-            href = match.Groups[1].Value.ToString();
+            href = match.Groups[1].Value;
             // 获得超链接id
             if (!href.Contains("http://") && !href.Contains("https://")) {
                 string[] infos = href.Split('&');
@@ -157,8 +157,8 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
                     }
                     if (prefix == "tplid=" && templeId != value) continue;
                     if (prefix == "tplid=" && templeId == value) {
-                        string reaplaceString = match.Groups[0].Value.ToString();
-                        string jumpString = match.Groups[2].Value.ToString();
+                        string reaplaceString = match.Groups[0].Value;
+                        string jumpString = match.Groups[2].Value;
                         string content = string.Format("<size=25><color=#2773FEFF>{0}</color></size>", jumpString);
                         SourceText = SourceText.Replace(reaplaceString, content);
                         break;
@@ -190,7 +190,7 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
                 big = true;
                 // When a quad has no size, the font size is used, capped at 70: font 24 gives 24,
                 // font 90 gives 70. big records that at least one quad had no size.
-                imageInfo.size = (int)fontSize < 70 ? (int)fontSize : 70;
+                imageInfo.size = fontSize < 70 ? fontSize : 70;
                 imageInfo.size = imageInfo.size > 70 ? 70 : imageInfo.size;
             }
             // 获取图片偏移
