@@ -86,8 +86,7 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
     }
     //获取游戏中的单下划线字符的UV坐标
     private Vector2 GetUnderlineCharUV() {
-        Vector2 uv = Vector2.zero;
-        return uv;
+        return Vector2.zero;
     }
 
     /// <summary>
@@ -205,8 +204,7 @@ public partial class UIText : Text, IPointerClickHandler, ICanvasRaycastFilter {
     }
 
     private int GetMatchSpace(List<MatchRange> matchList) {
-        int space = 0;
-        return space;
+        return 0;
     }
     /// <summary>
     /// 可以在代码中直接指定lua函数地址，通过实现IPointerClickHandler接口方法直接调用指定的lua函数
