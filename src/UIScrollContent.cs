@@ -227,7 +227,7 @@ public class UIScrollContent : MonoBehaviour {
 					}
 				} else if (position.x > itemStartPosition.x) {
 					flag = true;
-					position.x -= scrollItem.rect.width + spacing.x; ;
+					position.x -= scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex++;
 					if (rootHorizontalIndex > 0) {
 						rootDataIndex += horizontalCount;
@@ -238,7 +238,7 @@ public class UIScrollContent : MonoBehaviour {
 			} else {
 				if (position.x > itemStartPosition.x + scrollItem.rect.width) {
 					flag = true;
-					position.x -= scrollItem.rect.width + spacing.x; ;
+					position.x -= scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex--;
 					if (rootHorizontalIndex < 0) {
 						rootDataIndex -= horizontalCount;
