@@ -131,14 +131,14 @@ public class UIScrollContent : MonoBehaviour {
 			horizontalCount = Mathf.RoundToInt(anchoredPosition.x / (scrollItem.rect.width + spacing.x)) + horizontalMoveCount;
 			verticalCount = Mathf.RoundToInt(anchoredPosition.y / (scrollItem.rect.height + spacing.y)) + verticalMoveCount;
 
-			int temp = (horizontal ? (horizontalCount + 1) : (verticalCount + 1));
+			int itemCount = (horizontal ? (horizontalCount + 1) : (verticalCount + 1));
 			if (scrollItems != null) {
 				foreach (RectTransform item in scrollItems) {
 					Destroy(item.gameObject);
 				}
 			}
-			GameObject[] gameObjects = new GameObject[temp];
-			for (int i = 0; i < temp; i++) {
+			GameObject[] gameObjects = new GameObject[itemCount];
+			for (int i = 0; i < itemCount; i++) {
 				gameObjects[i] = Instantiate(scrollItem.gameObject);
 
 			}
