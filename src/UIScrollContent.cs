@@ -182,7 +182,7 @@ public class UIScrollContent : MonoBehaviour {
 	}
 
 	private void UpdateContent(bool resetPosition, int dataIndex) {
-		bool flag = false;
+		bool changed = false;
 		if (scrollItems == null) {
 			scrollItems = new List<RectTransform>(GetComponentsInChildren<RectTransform>());
 			scrollItems.Remove(rectTransform);
@@ -194,17 +194,17 @@ public class UIScrollContent : MonoBehaviour {
 				scrollItem.anchoredPosition = new Vector2(horizontal ? index * (-this.scrollItem.rect.width - spacing.x) : 0, vertical ? index * (-this.scrollItem.rect.height - spacing.y) : 0);
 			}
 			if (onItemChange != null) {
-				flag |= onItemChange(index, i);
+				changed |= onItemChange(index, i);
 			}
 			index++;
 		}
-		if (flag) {
+		if (changed) {
 			onRootChange?.Invoke(rootDataIndex);
 		}
 	}
 
 	private void UpdatePosition(bool reset, bool initialize) {
-		bool flag = false;
+		bool moved = false;
 		if (initialize) {
 			rootHorizontalIndex = 0;
 			rootVerticalIndex = 0;
@@ -217,7 +217,7 @@ public class UIScrollContent : MonoBehaviour {
 		if (horizontal) {
 			if (reversX == -1) {
 				if (position.x < itemStartPosition.x - scrollItem.rect.width) {
-					flag = true;
+					moved = true;
 					position.x += scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex--;
 					if (rootHorizontalIndex < 0) {
@@ -226,7 +226,7 @@ public class UIScrollContent : MonoBehaviour {
 						rootDataIndex -= horizontalMoveCount;
 					}
 				} else if (position.x > itemStartPosition.x) {
-					flag = true;
+					moved = true;
 					position.x -= scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex++;
 					if (rootHorizontalIndex > 0) {
@@ -237,7 +237,7 @@ public class UIScrollContent : MonoBehaviour {
 				}
 			} else {
 				if (position.x > itemStartPosition.x + scrollItem.rect.width) {
-					flag = true;
+					moved = true;
 					position.x -= scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex--;
 					if (rootHorizontalIndex < 0) {
@@ -246,7 +246,7 @@ public class UIScrollContent : MonoBehaviour {
 						rootDataIndex -= horizontalMoveCount;
 					}
 				} else if (position.x < itemStartPosition.x) {
-					flag = true;
+					moved = true;
 					position.x += scrollItem.rect.width + spacing.x;
 					rootHorizontalIndex++;
 					if (rootHorizontalIndex > 0) {
@@ -260,7 +260,7 @@ public class UIScrollContent : MonoBehaviour {
 		if (vertical) {
 			if (reversY == -1) {
 				if (position.y < itemStartPosition.y - scrollItem.rect.height) {
-					flag = true;
+					moved = true;
 					position.y += scrollItem.rect.height + spacing.y;
 					rootVerticalIndex--;
 					if (rootVerticalIndex < 0) {
@@ -269,7 +269,7 @@ public class UIScrollContent : MonoBehaviour {
 						rootDataIndex -= verticalMoveCount;
 					}
 				} else if (position.y > itemStartPosition.y) {
-					flag = true;
+					moved = true;
 					position.y -= scrollItem.rect.height + spacing.y;
 					rootVerticalIndex++;
 					if (rootVerticalIndex > 0) {
@@ -280,7 +280,7 @@ public class UIScrollContent : MonoBehaviour {
 				}
 			} else {
 				if (position.y > itemStartPosition.y + scrollItem.rect.height) {
-					flag = true;
+					moved = true;
 					position.y -= scrollItem.rect.height + spacing.y;
 					rootVerticalIndex--;
 					if (rootVerticalIndex < 0) {
@@ -289,7 +289,7 @@ public class UIScrollContent : MonoBehaviour {
 						rootDataIndex -= verticalMoveCount;
 					}
 				} else if (position.y < itemStartPosition.y) {
-					flag = true;
+					moved = true;
 					position.y += scrollItem.rect.height + spacing.y;
 					rootVerticalIndex++;
 					if (rootVerticalIndex > 0) {
@@ -300,12 +300,12 @@ public class UIScrollContent : MonoBehaviour {
 				}
 			}
 		}
-		if (flag || reset) {
-			if (flag) {
+		if (moved || reset) {
+			if (moved) {
 				lastPosition = scrollRect.content.position;
 			}
 			scrollRect.content.position = position;
-			UpdateContent(reset, flag ? (initialize ? rootDataIndex - 1 : rootDataIndex) : 0);
+			UpdateContent(reset, moved ? (initialize ? rootDataIndex - 1 : rootDataIndex) : 0);
 		}
 	}
 

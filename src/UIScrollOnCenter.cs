@@ -262,13 +262,13 @@ public class UIScrollOnCenter : MonoBehaviour, IEndDragHandler, IBeginDragHandle
     }
 
     /// <summary>
-    /// Dots are spaced 20 apart and the row is centred on 20 * num. For example, maxPage 4 gives
+    /// Dots are spaced 20 apart and the row is centred on 20 * pointCount. For example, maxPage 4 gives
     /// width 100, so 20-wide dots sit at -40, -20, 0, 20, 40. maxPage + 1 dots are always created.
     /// The first dot starts highlighted.
     /// </summary>
     private void InitPagePoint() {
-        int num = OnePageClosePoint ? maxPage : maxPage + 1;
-        float width = 20 * num;
+        int pointCount = OnePageClosePoint ? maxPage : maxPage + 1;
+        float width = 20 * pointCount;
         // 索引点设置
         List<Image> images = new List<Image>();
         for (int i = 0; i <= maxPage; ++i) {
