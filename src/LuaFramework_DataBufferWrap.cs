@@ -172,7 +172,7 @@ public class LuaFramework_DataBufferWrap
         {
             ToLua.CheckArgsCount(L, 2);
             LuaFramework.DataBuffer obj = (LuaFramework.DataBuffer)ToLua.CheckObject<LuaFramework.DataBuffer>(L, 1);
-            double arg0 = (double)LuaDLL.luaL_checknumber(L, 2);
+            double arg0 = LuaDLL.luaL_checknumber(L, 2);
             obj.WriteDouble(arg0);
             return 0;
         }

@@ -68,7 +68,7 @@ public class UIInputFieldWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_parameter(IntPtr L)
 	{
-		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).parameter = (object)LuaScriptMgr.GetLuaObject(L, 2);
+		((UIInputField)LuaScriptMgr.GetLuaObject(L, 1)).parameter = LuaScriptMgr.GetLuaObject(L, 2);
 		return 0;
 	}
 

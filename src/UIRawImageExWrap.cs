@@ -219,7 +219,7 @@ public class UIRawImageExWrap
 				UIRawImageEx uirawImageEx = obj as UIRawImageEx;
 				if (uirawImageEx != null)
 				{
-					LuaDLL.lua_pushnumber(L, (double)uirawImageEx.changeInterval);
+					LuaDLL.lua_pushnumber(L, uirawImageEx.changeInterval);
 				}
 				else
 				{

@@ -238,7 +238,7 @@ public class UIRawImageWrap
 				UIRawImage uirawImage = obj as UIRawImage;
 				if (uirawImage != null)
 				{
-					LuaDLL.lua_pushnumber(L, (double)uirawImage.shiftInterval);
+					LuaDLL.lua_pushnumber(L, uirawImage.shiftInterval);
 				}
 				else
 				{
